@@ -1,0 +1,52 @@
+namespace Core.Analytics {
+    /// <summary>
+    /// Event numbers are explicit, so existing values must never be renumbered or reused. New
+    /// events go at the end with the next free number, currently 43. Names and numbers together
+    /// identify each tracked event.
+    /// </summary>
+    public enum AnalyticEvents {
+	    PlayerCreatedNew = 0,
+	    PlayerLoginNew = 1,
+	    FirstVideoStartNew = 2,
+	    FirstVideoCompleteNew = 3,
+	    PlayerAskedToSetNameNew = 4,
+	    SetNameNew = 5,
+	    SecondVideoStartNew = 6,
+	    SecondVideoNew = 7,
+	    ShowFirstPopupNew = 8,
+	    ShowSecondPopupNew = 9,
+	    ShowThirdPopupNew = 10,
+	    OnboardingCompleteNew = 11,
+	    MakePurchaseNew = 12,
+	    PurchaseDeckWithCoinsNew = 13,
+	    DeckSelectedNew = 14,
+	    TapHostGameNew = 15,
+	    TapJoinGameNew = 16,
+	    SucceedInJoiningAGameNew = 17,
+	    JoinGameFailureNew = 18,
+	    AddEllenNew = 19,
+	    GameStartNew = 20,
+	    RoundStartNew = 21,
+	    AnswerSetNew = 22,
+	    CollectAnswerSetNew = 23,
+	    AnswerSelectedNew = 24,
+	    CollectAnswerSelectedNew = 25,
+	    RoundCompleteNew = 26,
+	    DeckSwitchedNew = 27,
+	    PlayerReadysUpNew = 28,
+	    PlayerLeavesGameNew = 29,
+	    PlayerGetsKickedNew = 30,
+	    GameEndsFromRoundsNew = 31,
+	    GameCancelledNew = 32,
+	    ChangeProfileImageNew = 33,
+	    ChangePsychFaceNew = 34,
+	    ChangeNameNew = 35,
+	    PassiveAdTappedNew = 36,
+	    LoginCoinsCollectedNew = 37,
+	    LoginVideoWatchedNew = 38,
+	    RateThisAppNew = 39,
+	    ButtonTapsNew = 40,
+	    AcceptPushNotificatioNew = 41,
+	    CoinTransactionLogNew = 42,
+	}
+}

@@ -1,0 +1,26 @@
+using UnityEngine;
+
+using MfUnity;
+using MfUnity.Encryption;
+using MfUnity.Extensions;
+using MfUnity.UI.UIAnim;
+
+public class YourPsychFaceSet : Set
+{
+    /// <summary>
+    /// Closes this set only after a picture URL is delivered and saved to the profile. The final
+    /// 512 is passed through as given.
+    /// </summary>
+    public void OnAddYourFaceClicked()
+    {
+        Manager.OpenSet<PhotoOptionsPopup>((PhotoOptionsPopup set) =>
+        {
+            set.Initialize((string url) => { Player.Profile.SetPsychFacePicture(url); CloseSet(); }, null, false, 512);
+        });
+    }
+
+    public override void OnBackClicked()
+    {
+        CloseSet();
+    }
+}
