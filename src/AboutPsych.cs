@@ -37,7 +37,7 @@ public class AboutPsych : PopupContent
             InfoButton = ResourceCache.Inst.Create(UnixyPath.Combine("UI", "InfoButton")).GetComponent<InfoButton>();
             InfoButton.transform.SetParent(Popup.SourceAnimTransform, false);
         }
-        InfoButton.SetInfo(Loc.Get("home_ui__about_button"), HomeSet.AboutColor);
+        InfoButton.SetInfo(Loc.Get("home_ui__about_button"), HomeSet.AboutColor, null);
         InfoButton.gameObject.SetActive(true);
     }
 

@@ -6,7 +6,6 @@ using UObject = UnityEngine.Object;
 
 using MfCommon.Extensions;
 using MfUnity;
-using MfUnity.Encryption;
 using MfUnity.Extensions;
 using MfUnity.Localization;
 using MfUnity.UI.UIAnim;
@@ -115,7 +114,7 @@ public class AnswerItem : MonoBehaviour
         }
         else if (AnswerOption.AnswerType == AnswerTypes.Ellen)
         {
-            Profile = PlayerProfileInstance.GetEllenProfile();
+            Profile = PlayerProfileInstance.GetNorsavanProfile();
         }
         else
         {

@@ -6,6 +6,7 @@ using Firebase.Tools;
 using IAP.Events;
 using UnityEngine;
 using UnityEngine.UI;
+using Code;
 
 /// <summary>
 /// Lists the decks a player can pick, either for the next round of a running game or for a new game

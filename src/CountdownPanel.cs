@@ -5,9 +5,9 @@ using UObject = UnityEngine.Object;
 
 using MfCommon.Extensions;
 using MfUnity;
-using MfUnity.Encryption;
 using MfUnity.Extensions;
 using MfUnity.UI.UIAnim;
+using Code;
 
 /// <summary>
 /// Pulses a bump animation once per step, starting when the previous pulse finishes playing.

@@ -2,6 +2,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using System.Collections.Generic;
 using MfUnity.Localization;
+using Code;
 
 /// <summary>
 /// Offer popup for a bundle of decks shown as a fan, closing itself once any deck in the bundle is

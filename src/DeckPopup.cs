@@ -1,7 +1,6 @@
 using UnityEngine;
 using UnityEngine.UI;
 using MfUnity.UI.UIAnim;
-using MfUnity.UI.UIAnim.Composition;
 using Core.Analytics;
 using MfUnity.UI.Set;
 

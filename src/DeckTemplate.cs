@@ -2,6 +2,7 @@ using System;
 using Game.DB.Schema;
 using MfCommon.Util;
 using MfUnity.Localization;
+using Code;
 
 public class DeckTemplate
 {

@@ -11,6 +11,7 @@ using MfUnity.Extensions;
 using MfUnity.Localization;
 using Core.Analytics;
 using System.Linq;
+using Code;
 
 public class GameInstance : FirebaseClassObject
 {
@@ -355,7 +356,7 @@ public class GameInstance : FirebaseClassObject
         // number is not added.
         for (var roundIndex = 1; roundIndex < this.GameRoundsHistory.Count; roundIndex++) {
             GameRoundInstance round = this.GameRoundsHistory.GetOrDefault(kRoundHistoryKeyPrefix + roundIndex);
-            if (round.IsAskNorsavanOn) {
+            if (round.IsAskEllenOn) {
                 ellensPreviousScore += round.GetEllensScore();
             }
         }

@@ -8,6 +8,7 @@ using Core.Analytics;
 using UnityEngine;
 using UnityEngine.UI;
 using Code.UI;
+using Code;
 
 /// <summary>
 /// End-of-game screen with total scores, per-category leaders, the end-game coin bonus and a

@@ -1,16 +1,12 @@
 using Code;
-using Game.Firebase;
-using Game.Networking;
-using Game.Unity;
+using Firebase;
 using MfCommon.Diagnostics;
 using MfCommon.Extensions;
 using MfUnity.Extensions;
 using MfUnity.Localization;
 using Core.Logging;
 using System.Collections.Generic;
-using Code.Scripts;
 using MfUnity;
-using Game.Code.Decks;
 
 /// <summary>
 /// Answer option.
@@ -453,7 +449,7 @@ public class GameRoundInstance : FirebaseClassObject {
 		}
 
 		if(IsAskEllenOn && DeckTemplate != null ) {
-			options.Add( new AnswerOption(AnswerTypes.Ellen, DeckTemplate.GetLocalizedEllenAnswer(QuestionNumber, EllenAnswerNumber) ) );
+			options.Add( new AnswerOption(AnswerTypes.Ellen, DeckTemplate.GetLocalizedNorsavanAnswer(QuestionNumber, EllenAnswerNumber) ) );
 		}
 
 		// Each player's entered answer becomes an option keyed by that player's ID, which later

@@ -6,7 +6,6 @@ using UObject = UnityEngine.Object;
 
 using MfCommon.Extensions;
 using MfUnity;
-using MfUnity.Encryption;
 using MfUnity.Extensions;
 
 /// <summary>

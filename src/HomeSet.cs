@@ -5,24 +5,20 @@ using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
 
-using MfUnity.App;
 using MfUnity.Extensions;
-using MfUnity.IAP;
 using MfUnity.Localization;
 using MfUnity.UI;
-using MfUnity.UI.Scene;
 using MfUnity.UI.UIAnim;
 using MfUnity.UI.Utility.Tween;
-using MunkyCommon.Extensions;
 
 using Core.Ads;
 using Core.Analytics;
 using Code.Game.Networking;
 
-using Code.Plugins.SimpleJSON;
-using Code.Plugins.Ads.MoPubPlugin;
+using static Code.Plugins.Ads.MoPubPlugin;
 
 using Mf = MfUnity;
+using Code;
 
 
 public class HomeSet : Set
@@ -94,6 +90,7 @@ public class HomeSet : Set
         CreateInfoButton(1, Loc.Get("home_ui__facebook_button"), FacebookColor, OnFacebookLikeClicked);
         CreateInfoButton(2, Loc.Get("home_ui__about_button"), AboutColor, OnAboutClicked);
         CreateInfoButton(3, Loc.Get("home_ui__legal_button"), LegalColor, OnLegalClicked);
+        CreateInfoButton(4, Loc.Get("home_ui__settings_button"), SettingsColor, OnSettingsClicked);
 
         RefreshPlayerStats();
 

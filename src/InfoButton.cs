@@ -5,7 +5,6 @@ using UObject = UnityEngine.Object;
 
 using MfCommon.Extensions;
 using MfUnity;
-using MfUnity.Encryption;
 using MfUnity.Extensions;
 
 public class InfoButton : MonoBehaviour

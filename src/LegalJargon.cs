@@ -28,7 +28,7 @@ public class LegalJargon : PopupContent
 			InfoButton = ResourceCache.Inst.Create(UnixyPath.Combine("UI", "InfoButton")).GetComponent<InfoButton>();
 			InfoButton.transform.SetParent(Popup.SourceAnimTransform, false);
 		}
-		InfoButton.SetInfo(Loc.Get("home_ui__legal_button"), HomeSet.LegalColor);
+		InfoButton.SetInfo(Loc.Get("home_ui__legal_button"), HomeSet.LegalColor, null);
 		InfoButton.gameObject.SetActive(true);
 	}
 

@@ -7,7 +7,6 @@ using Core.Native;
 using Firebase;
 using MfCommon.Diagnostics;
 using MfCommon.Util;
-using MfUnity.App;
 using MfUnity.Extensions;
 using MfUnity.Localization;
 using MfUnity.ThirdParty.Fabric;
@@ -15,6 +14,7 @@ using MfUnity.UI.Set;
 using MfUnity.Util;
 using UnityEngine;
 using UnityEngine.UI;
+using Code;
 
 /// <summary>
 /// Drives login as a per-frame state machine: each update advances at most one step, and async
@@ -573,6 +573,11 @@ public class LoginScreenSet : Set
         GDPRManager.SetAccountInfo(false);
         GDPR.SetActive(false);
         LoadingPanel.SetActive(true);
+    }
+
+    public void OnOptionalConsentClicked()
+    {
+        Manager.OpenSet<GDPROptionalConsent>();
     }
 
     public void OnToSClicked()

@@ -7,6 +7,7 @@ using MfUnity.Localization;
 using MfUnity.UI.Set;
 using UnityEngine;
 using UnityEngine.UI;
+using Code;
 
 public class NewGameInviteSet : Set
 {

@@ -1,6 +1,5 @@
 using Code;
-using Game.Firebase;
-using Game.Networking;
+using Firebase;
 using MfCommon.Diagnostics;
 using MfCommon.Extensions;
 using MfUnity;
@@ -8,7 +7,6 @@ using MfUnity.Extensions;
 using MfUnity.Localization;
 using System.IO;
 using UnityEngine;
-using Core.Utility;
 
 
 /// <summary>

@@ -3,6 +3,7 @@ using UnityEngine.UI;
 using MfUnity.Localization;
 using MfUnity.Extensions;
 using Core.Analytics;
+using Code;
 
 /// <summary>
 /// Detail content for one deck: buy with coins or cash, preview, or start or switch a game,
@@ -50,9 +51,9 @@ public class OpenDeck : PopupContent
 		{
 			// Ellen's setting is applied only after the deck switch, since the change above may
 			// reset it.
-			if (IsRequestingEllen != Player.GameInstance.AskEllenOnForNextRound)
+			if (IsRequestingEllen != Player.GameInstance.AskNorsavanOnForNextRound)
 			{
-				Player.GameInstance.SetAskEllen( IsRequestingEllen );
+				Player.GameInstance.SetAskNorsavan( IsRequestingEllen );
 			}
 
 			Popup.CloseImmediately();
@@ -77,7 +78,7 @@ public class OpenDeck : PopupContent
 		IsNewGame = Player.GameInstance == null;
 		// With no current game, or a deck without Ellen, the request starts off; otherwise it
 		// keeps the game's current setting.
-		IsRequestingEllen = (IsNewGame || !Deck.AskEllen) ? false : Player.GameInstance.AskEllenOnForNextRound;
+		IsRequestingEllen = (IsNewGame || !Deck.AskNorsavan) ? false : Player.GameInstance.AskNorsavanOnForNextRound;
 
 		if (!DeckButton)
 		{
@@ -94,12 +95,12 @@ public class OpenDeck : PopupContent
 		}
 		// The toggle needs an owned Ellen deck and a running game, while the banner shows for any
 		// Ellen deck.
-		bool turnOnEllenBanner = Deck.IsUnlocked && Deck.AskEllen && !IsNewGame;
+		bool turnOnEllenBanner = Deck.IsUnlocked && Deck.AskNorsavan && !IsNewGame;
 		EllenButton.gameObject.SetActive( turnOnEllenBanner);
-		EllenBanner.SetActive(Deck.AskEllen);
+		EllenBanner.SetActive(Deck.AskNorsavan);
 
 		if (turnOnEllenBanner)
-			EllenText.text = Loc.Get("host_game_ui__add_ellen");
+			EllenText.text = Loc.Get("host_game_ui__add_norsavan");
         else
             EllenText.text = Loc.Get("popup_ui__play_with_ellen");
 
@@ -201,7 +202,7 @@ public class OpenDeck : PopupContent
 		// Change game
 		else
 		{
-			bool displayWarning = Player.GameInstance.AskEllenOnForNextRound;
+			bool displayWarning = Player.GameInstance.AskNorsavanOnForNextRound;
 			// A warning is shown only when Ellen is on now and would be off after the change.
 			bool changingToDeckWithNoEllen = displayWarning && !IsRequestingEllen;  //During host, AskEllenForNextRound will always reflect what Ellen state will be.
 
@@ -244,7 +245,7 @@ public class OpenDeck : PopupContent
 	private void ChangeDeck(string deckName)
 	{
 		Player.GameInstance.ChangeDeck(deckName);
-		PsychAnalytics.TrackDeckSwitchedNew(Player.GameInstance.DeckTemplateForNextRound.RowName, Player.GameInstance.AskEllenOnForNextRound.ToString(), Player.GameInstance.IsHost.ToString());
+		PsychAnalytics.TrackDeckSwitchedNew(Player.GameInstance.DeckTemplateForNextRound.RowName, Player.GameInstance.AskNorsavanOnForNextRound.ToString(), Player.GameInstance.IsHost.ToString());
 	}
 
 	public void OnPreviewClicked()
@@ -311,7 +312,7 @@ public class OpenDeck : PopupContent
 		else
 		{
 			// Decks without Ellen can never request her, whatever the toggle says.
-			IsRequestingEllen = Deck.AskEllen ? isOn : false;
+			IsRequestingEllen = Deck.AskNorsavan ? isOn : false;
 		}
 		
 		EllenButton.SetState(IsRequestingEllen);

@@ -1,12 +1,8 @@
 using System;
 using System.Collections;
 using Core.Analytics;
-using Core.Diagnostics;
 using Core.Logging;
 using MfCommon.Diagnostics;
-using MfCommon.Vectors;
-using MfUnity.App;
-using MfUnity.Extensions.ArrayExtensions;
 using MfUnity.ThirdParty.MfAmazon;
 using MfUnity.ThirdParty.MfPrime31;
 using MfUnity.UI.UIAnim;
@@ -19,6 +15,7 @@ using System.Runtime.CompilerServices;
 using System.IO;
 using MfThirdPart.wikiunity3d;
 using MfUnity.Localization;
+using Code;
 
 public class PhotoOptionsPopup : Popup
 {

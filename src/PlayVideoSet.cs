@@ -2,7 +2,6 @@ using System;
 using System.Collections;
 using Core.Logging;
 using MfCommon.Diagnostics;
-using MfUnity.App;
 using MfUnity.Extensions;
 using MfUnity.UI.Set;
 using UnityEngine;

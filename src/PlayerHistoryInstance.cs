@@ -1,7 +1,6 @@
 using MfCommon.Extensions;
 using MfUnity.Localization;
-using Game.Firebase;
-using Game.Networking;
+using Firebase;
 using System.Collections.Generic;
 using Code;
 

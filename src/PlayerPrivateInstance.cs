@@ -2,13 +2,13 @@ using Code.Game.Networking;
 using Core.Analytics;
 using Core.Logging;
 using Firebase;
-using GameData;
 using MfCommon.Diagnostics;
 using MfUnity.Extensions;
 using MfUnity.Localization;
 using System;
 using System.Collections.Generic;
 using UnityEngine;
+using Code;
 
 public class PlayerPrivateInstance : FirebaseClassObject
 {

@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using Firebase;
 using System.Linq;
 using MfUnity.Extensions;
+using Code;
 
 public class PlayerProfileCache : VersionTracker
 {
@@ -50,7 +51,7 @@ public class PlayerProfileCache : VersionTracker
             }
             else
             {
-                profile = PlayerProfileInstance.CreateTempAndFetchData(playerId, "[game_instance_player_picture_fake_set]", downloadPicture: true);
+                profile = PlayerProfileInstance.CreateTempAndFetchData(playerId, "[game_instance_player_picture_fake_set]", preloadImages: true);
             }
             
             VersionTrackerMonitor profileMonitor = new VersionTrackerMonitor(profile);

@@ -2,6 +2,7 @@ using System;
 using Firebase;
 using MfUnity.Extensions;
 using MfUnity.Localization;
+using Code;
 
 public class PlayerProfileInstance : FirebaseClassObject
 {

@@ -6,6 +6,7 @@ using MfUnity.Localization;
 using MfUnity.UI.Set;
 using UnityEngine;
 using UnityEngine.UI;
+using Code;
 
 /// <summary>
 /// Lists the players this player has psyched, refreshing whenever the history version changes. Item

@@ -1,5 +1,4 @@
 using System;
-using MfCommon.System;
 using MfUnity.Extensions;
 using MfUnity.UI.UIAnim;
 using UnityEngine;

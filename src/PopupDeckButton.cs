@@ -1,9 +1,6 @@
-using MfUnity.Extensions.ArrayExtensions;
 using UnityEngine;
 using UnityEngine.UI;
-using MfCommon.Vectors;
 using MfUnity.UI.UIAnim;
-using MfUnity.Audio;
 using MfUnity.Extensions;
 
 public class PopupDeckButton : DeckButton

@@ -1,7 +1,5 @@
 using UnityEngine;
-using MfUnity.Extensions.ArrayExtensions;
 using MfUnity.UI.UIAnim;
-using MfCommon.Vectors;
 using MfUnity.Util;
 using MfCommon.Diagnostics;
 using Core.Logging;

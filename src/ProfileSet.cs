@@ -4,11 +4,11 @@ using UnityEngine.UI;
 
 using MfCommon.Diagnostics; 
 
-using MfUnity.App;
 using MfUnity.Extensions;
 using MfUnity.Localization;
 using MfUnity.UI.UIAnim;
 using MfUnity.UI.Utility.Tween; 
+using Code;
 
 public class ProfileSet : Set
 {

@@ -1,17 +1,13 @@
 using System;
 using System.Collections.Generic;
 using MfCommon.Diagnostics;
-using MfCommon.Vectors;
-using MfUnity.Extensions.ArrayExtensions;
 using MfUnity.UI;
 using MfUnity.UI.Set;
 using MfUnity.Util;
-using MfUnity.App;
 using MfUnity.Extensions;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using Core.Logging;
-using MfUnity.Profiling;
 
 #if UNITY_IOS
 #endif

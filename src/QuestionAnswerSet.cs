@@ -13,12 +13,12 @@ using Core.Ads;
 using Core.Analytics;
 using Core.Logging;
 
-using MfUnity.App;
 using MfUnity.Localization;
 using MfUnity.UI.UIAnim;
 using MfUnity.UI.Utility.Tween;
 
 using MfUnity.Extensions;
+using Code;
 
 /// <summary>
 /// Question round screen: answer entry, waiting on other players, then choosing a favourite answer.
@@ -422,7 +422,7 @@ public class QuestionAnswerSet : Set
         // Slots after the active players hold the optional Norsavan item and then hidden
         // leftovers.
         int write_index = player_list.Count;        
-        if (Player.GameInstance.GameRound.IsAskNorsavanOn) {
+        if (Player.GameInstance.GameRound.IsAskEllenOn) {
             // Show Norsavan's Answer Image
             var playerItem = GetOrCreatePlayerItem(write_index++);
             playerItem.SetPlayer(PlayerProfileInstance.GetNorsavanProfile());

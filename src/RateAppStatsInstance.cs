@@ -1,6 +1,7 @@
 using System;
 using Firebase;
 using MfUnity.Localization;
+using Code;
 
 public class RateAppStatsInstance : FirebaseClassObject
 {

@@ -3,6 +3,7 @@ using MfUnity;
 using MfUnity.Localization;
 using UnityEngine;
 using UnityEngine.UI;
+using Code;
 
 public class RoundEndSet : Set
 {
@@ -150,7 +151,7 @@ public class RoundEndSet : Set
                     }
                 }
                 break;
-            case AnswerTypes.Norsavan:
+            case AnswerTypes.Ellen:
                 {
                     var player = PlayerProfileInstance.GetNorsavanProfile();
                     PsychedImage.SetSprite(player.GetPsychFaceSprite());

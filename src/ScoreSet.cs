@@ -2,23 +2,18 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
-using Core.Crowd;
-using Core.Debug;
 using Firebase;
 using Firebase.Tools;
 using MfCommon.Extensions;
 using MfCommon.Util;
-using MfUnity.Analytics;
-using MfUnity.App;
 using MfUnity.Extensions;
 using MfUnity.Localization;
-using MfUnity.UI.Container;
 using MfUnity.UI.Set;
 using MfUnity.UI.UIAnim;
 using MfUnity.UI.Utility.Tween;
 using UnityEngine;
 using UnityEngine.UI;
-using Vexe.Types;
+using Code;
 
 public class ScoreSet : Set
 {
@@ -269,8 +264,8 @@ public class ScoreSet : Set
                                 Player.GameInstance.RejectPendingPlayer(CurrentPendingPlayer);
                             }
                         }, 
-                        accept: Loc.Get("score_ui__accept"),
-                        reject: Loc.Get("score_ui__reject"));
+                        okText: Loc.Get("score_ui__accept"),
+                        cancelText: Loc.Get("score_ui__reject"));
         });
     }
 

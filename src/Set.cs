@@ -1,17 +1,12 @@
 using MfCommon.Diagnostics;
-using MfUnity.Audio;
 using MfUnity.Extensions;
 using MfUnity.UI;
-using MfUnity.UI.HorizontalLayout;
 using MfUnity.UI.Set;
 using MfUnity.UI.UIAnim;
 using MfUnity.Util;
 using UnityEngine;
 using UnityEngine.UI;
-using MfCommon.Network;
 using MfUnity.Localization;
-using MfUnity.UI.Services;
-using MfUnity.Logging;
 
 /// <summary>
 /// Abstract base template class for a single set, to be sub-classed to customize

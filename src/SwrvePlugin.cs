@@ -8,6 +8,7 @@ using SwrveUnity.Messaging;
 
 using MfUnity.Extensions;
 using MfUnity.Util;
+using Code;
 
 public static class SwrvePlugin
 {

@@ -3,7 +3,6 @@ using MfUnity.UI.Set;
 using System;
 using UnityEngine;
 using UnityEngine.UI;
-using Vexe.Types;
 
 public class TutorialSet : Set
 {

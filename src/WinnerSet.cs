@@ -7,10 +7,10 @@ using UObject = UnityEngine.Object;
 
 using MfCommon.Extensions;
 using MfUnity;
-using MfUnity.Encryption;
 using MfUnity.Extensions;
 using MfUnity.Localization;
 using MfUnity.UI.UIAnim;
+using Code;
 
 /// <summary>
 /// Shows who won the round, or who tied, and redraws the names once the winners' cached profiles
@@ -106,7 +106,7 @@ public class WinnerSet : Set
             {
                 winners.Clear();
             }
-            winners.Add(PlayerProfileInstance.GetEllenProfile());
+            winners.Add(PlayerProfileInstance.GetNorsavanProfile());
             max = ellenScore;
         }
 

@@ -1,9 +1,9 @@
 using UnityEngine;
 
 using MfUnity;
-using MfUnity.Encryption;
 using MfUnity.Extensions;
 using MfUnity.UI.UIAnim;
+using Code;
 
 public class YourPsychFaceSet : Set
 {

@@ -1,9 +1,6 @@
 using Code;
 using Code.Game.Networking;
 using Code.Onboarding;
-using Core.Debugging;
-using Game.Firebase;
-using Game.Networking;
 using MfCommon.Extensions;
 using UnityEngine;
 
@@ -54,7 +51,7 @@ namespace Code {
 					_PlayerPrivateInstance.Dispose();
 					// Replacing either the private data or the game instance also unloads the
 					// picture assets under the shared fake-set key.
-					Code.ResourceCache.Inst.UnloadSetAssets("[game_instance_player_picture_fake_set]", true);
+					ResourceCache.Inst.UnloadSetAssets("[game_instance_player_picture_fake_set]", true);
 					_PlayerPrivateInstance = null;
 				}
 
@@ -74,7 +71,7 @@ namespace Code {
 			set {
 				if(_GameInstance != null && _GameInstance != value) {
 					_GameInstance.Dispose();
-					Code.ResourceCache.Inst.UnloadSetAssets("[game_instance_player_picture_fake_set]", true);
+					ResourceCache.Inst.UnloadSetAssets("[game_instance_player_picture_fake_set]", true);
 				}
 
 				_GameInstance = value;

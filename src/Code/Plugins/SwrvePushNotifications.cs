@@ -48,16 +48,16 @@ namespace Code.Plugins {
             {
                 App.Inst.SetManager.OpenSet<WarningPopup>(set =>
                     {
-                        set.Confirm(Loc.Get("popup_ui__enable_push_notifs"), yes: () =>
+                        set.Confirm(Loc.Get("popup_ui__enable_push_notifs"), okAction: () =>
                         {
                             PlayerPrefsUtil.SetBool(EnabledPrefsKey, true);
                             Core.Analytics.PsychAnalytics.TrackAcceptPushNotificatioNew();
                             onComplete.SafeInvoke();
-                        }, no: () =>
+                        }, cancelAction: () =>
                         {
                             PlayerPrefsUtil.SetBool(EnabledPrefsKey, false);
                             onComplete.SafeInvoke();
-                        }, yesButtonText: Loc.Get("popup_ui__enable_push_nofifs_yes"), noButtonText: Loc.Get("popup_ui__enable_push_notifs_no"));
+                        }, okText: Loc.Get("popup_ui__enable_push_nofifs_yes"), cancelText: Loc.Get("popup_ui__enable_push_notifs_no"));
                         // Marked as asked when the popup opens, before any answer, so a prompt
                         // closed without answering is never shown again.
                         PlayerPrefsUtil.SetBool(AskedPrefsKey, true);

@@ -440,7 +440,7 @@ namespace Code.Game.Networking
             String bonusString = null;
             switch (bonus)
             {
-                case BonusTypes.FirstTimeDailyBonus :
+                case BonusTypes.LoginBonus :
                     bonusString = "login";
                     break;
                 case BonusTypes.VideoBonus :

@@ -1,0 +1,107 @@
+using System;
+using Code.Plugins;
+using UnityEngine;
+using UnityEngine.UI;
+
+/// <summary>
+/// The component on the boot object: owns the set manager, opens the login screen on start and
+/// starts the services nothing else starts (Swrve, Facebook, the push-notification prompt).
+/// </summary>
+public class App : MfApp
+{
+    public static new App Inst { get; private set; }
+
+    private static bool OutOfSpaceReported;
+
+    /// <summary>
+    /// True once after the static-data download found too little free space: the login screen
+    /// then fails with DiskAdditonalSpaceRequired (bytes), and its retry downloads again.
+    /// </summary>
+    public static bool IsOutOfSpace
+    {
+        get
+        {
+            bool reported = OutOfSpaceReported;
+            OutOfSpaceReported = false;
+            return reported;
+        }
+    }
+
+    public static long DiskAdditonalSpaceRequired { get; private set; }
+
+    public PsychSetManager SetManager { get; private set; }
+
+    /// <summary>
+    /// The full-screen blur under a blurring popup; PsychSetManager switches it.
+    /// </summary>
+    public Behaviour BlurBehind { get; private set; }
+
+    /// <summary>
+    /// How long (seconds) the app may stay minimized before it logs in again.
+    /// </summary>
+    private int ReloginOnMinimizeDuration;
+
+    public static void OutOfSpace(long size)
+    {
+        OutOfSpaceReported = true;
+        DiskAdditonalSpaceRequired = size;
+    }
+
+    private void Awake()
+    {
+        Inst = this;
+        SetManager = new PsychSetManager();
+
+        GameObject blur = new GameObject("BlurBehind");
+        blur.transform.SetParent(transform, false);
+        BlurBehind = blur.AddComponent<Image>();
+        BlurBehind.enabled = false;
+    }
+
+    private void Start()
+    {
+        SwrvePlugin.Initialize(SwrvePushNotifications.Enabled);
+        FacebookInterface.Init();
+
+        LoginScreenSet.FirstLoad = true;
+        LoginScreenSet.CreateAndInitLoginProcess();
+        // On the next frame, so the prompt opens above the screen the login opens.
+        SetManager.GetSetByTypeTopmost<LoginScreenSet>(false).OnLoginScreenComplete +=
+            () => CoroutineRunner.NextFrame(() => SwrvePushNotifications.AskForPermission(null));
+    }
+
+    /// <summary>
+    /// The device back button: handled by the topmost set.
+    /// </summary>
+    public void OnDeviceBack()
+    {
+        SetManager.OnBackButton();
+    }
+
+    public void SetCustomReloginOnMinimizeDuration(int seconds)
+    {
+        ReloginOnMinimizeDuration = seconds;
+    }
+
+    public void OnCustomSwrveEvent(SwrveEvents.Event type, string payload)
+    {
+        switch (type)
+        {
+            case SwrveEvents.Event.GoToDeck:
+                SetManager.GoToSet<HomeSet>(true, home => home.OnDeckOpenByName(payload));
+                break;
+            case SwrveEvents.Event.OpenURL:
+                Application.OpenURL(payload);
+                break;
+        }
+    }
+
+    /// <summary>
+    /// Ends the app: the boot object goes, which tells the host to stop.
+    /// </summary>
+    public void Quit()
+    {
+        Console.WriteLine("quit");
+        Destroy(gameObject);
+    }
+}

@@ -1,0 +1,107 @@
+using System.Net.Http;
+using System.Text;
+using System.Text.Json;
+using System.Threading.Tasks;
+using Core.Logging;
+using Core.Native;
+using UnityEngine;
+
+/// <summary>
+/// The player's consent, kept on the consent server under the device id. The login's GDPRConsent
+/// step polls IsClientLoggedIn: its first read fetches the stored consent, and a failed fetch is
+/// tried again when polled, at most every kRetrySeconds.
+/// </summary>
+public static class GDPRManager
+{
+    /// <summary>
+    /// The version of the consent text the player is asked to accept. A stored consent of another
+    /// version is out of date.
+    /// </summary>
+    public const string kConsentVersion = "1";
+    private const float kRetrySeconds = 5f;
+
+    private class Consent
+    {
+        public string Version { get; set; }
+        public bool CrossPromotions { get; set; }
+    }
+
+    private static readonly HttpClient Http = new HttpClient();
+    private static Consent StoredConsent;
+    private static bool LoggedIn;
+    private static float NextFetchTime;
+
+    /// <summary>
+    /// True once the consent server has answered, whether or not it held a consent.
+    /// </summary>
+    public static bool IsClientLoggedIn
+    {
+        get
+        {
+            if (!LoggedIn && Time.time >= NextFetchTime)
+                Fetch();
+            return LoggedIn;
+        }
+    }
+
+    public static bool ReceivedClientAcceptedConsents
+    {
+        get { return StoredConsent != null; }
+    }
+
+    public static bool IsConsentUpToDate
+    {
+        get { return StoredConsent != null && StoredConsent.Version == kConsentVersion; }
+    }
+
+    public static bool ConsentedCrossPromotions
+    {
+        get { return StoredConsent != null && StoredConsent.CrossPromotions; }
+    }
+
+    /// <summary>
+    /// Accepts the current consent with the player's cross-promotion choice, here at once and on
+    /// the server.
+    /// </summary>
+    public static void SetAccountInfo(bool crossPromotions)
+    {
+        StoredConsent = new Consent { Version = kConsentVersion, CrossPromotions = crossPromotions };
+        var body = new StringContent(JsonSerializer.Serialize(StoredConsent), Encoding.UTF8, "application/json");
+        Http.PutAsync(ConsentUrl(), body).ContinueWith(task => EngineLoop.Post(() =>
+        {
+            if (task.IsFaulted)
+                MfLog.Error(LC.Network, "GDPRManager: storing consent failed: {0}", task.Exception.GetBaseException().Message);
+            else if (!task.Result.IsSuccessStatusCode)
+                MfLog.Error(LC.Network, "GDPRManager: storing consent failed: {0}", task.Result.StatusCode);
+        }));
+    }
+
+    private static void Fetch()
+    {
+        NextFetchTime = Time.time + kRetrySeconds;
+        Http.GetStringAsync(ConsentUrl()).ContinueWith(task => EngineLoop.Post(() => OnFetched(task)));
+    }
+
+    /// <summary>
+    /// Only the first answer counts: later ones would undo a consent given since.
+    /// </summary>
+    private static void OnFetched(Task<string> task)
+    {
+        if (LoggedIn)
+            return;
+
+        if (task.IsFaulted)
+        {
+            MfLog.Warn(LC.Network, "GDPRManager: fetching consent failed: {0}", task.Exception.GetBaseException().Message);
+            return;
+        }
+
+        StoredConsent = JsonSerializer.Deserialize<Consent>(task.Result);
+        LoggedIn = true;
+    }
+
+    private static string ConsentUrl()
+    {
+        return PsychServer.Route(Game.Settings.Credentials.GDPRApiHost + "/" + DeviceBridge.GetSavedUdid());
+    }
+}
