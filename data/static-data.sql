@@ -19,6 +19,9 @@ CREATE TABLE IapSD (Id INTEGER, AndroidProductId TEXT, RowName TEXT, Value INTEG
 INSERT INTO IapSD VALUES (1, 'com.example.psych.law', 'law', 500, 'law_deck', 199, 'The Law deck', 1);
 INSERT INTO IapSD VALUES (2, 'com.example.psych.remove_ads', 'remove_ads', 0, 'remove_ads', 299, 'No more ads', 2);
 INSERT INTO IapSD VALUES (3, 'com.example.psych.starter_pack', 'starter_pack', 1300, 'starter_pack', 399, 'Two decks and 500 coins', 3);
+INSERT INTO IapSD VALUES (4, 'com.example.psych.animals', 'animals', 300, 'animals_deck', 99, 'The Animals deck', 4);
+INSERT INTO IapSD VALUES (5, 'com.example.psych.proverbs', 'proverbs', 100, 'proverbs_deck', 0, 'The Proverbs deck', 5);
+INSERT INTO IapSD VALUES (6, 'com.example.psych.poetry', 'poetry', 300, 'poetry_deck', 99, 'The Poetry deck', 6);
 
 CREATE TABLE MoreGamesSD (Id INTEGER, RowName TEXT, SortOrder INTEGER, ImageUrl TEXT, ShowBanner INTEGER,
   AndroidUrl TEXT);
@@ -36,6 +39,9 @@ INSERT INTO LootSD VALUES (3, 'law_deck', 'deck', 'law', 1);
 INSERT INTO LootSD VALUES (4, 'starter_pack', 'deck', 'law', 1);
 INSERT INTO LootSD VALUES (5, 'starter_pack', 'deck', 'poetry', 1);
 INSERT INTO LootSD VALUES (6, 'starter_pack', 'coins', 'coins', 500);
+INSERT INTO LootSD VALUES (7, 'animals_deck', 'deck', 'animals', 1);
+INSERT INTO LootSD VALUES (8, 'proverbs_deck', 'deck', 'proverbs', 1);
+INSERT INTO LootSD VALUES (9, 'poetry_deck', 'deck', 'poetry', 1);
 
 -- LoginBonusResetTimeInSeconds: seconds after midnight UTC; durations in seconds.
 CREATE TABLE GamePropertiesSD (Id INTEGER, GameTimeoutInSeconds INTEGER, MinPlayersPerGame INTEGER,

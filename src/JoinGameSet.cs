@@ -150,9 +150,13 @@ public class JoinGameSet : Set
             // question.
             if (Player.GameInstance.GameState == GameStates.RoundInProgress)
             {
-                IsCountingDown = true;
-                Countdown.gameObject.SetActive(true);
-                Countdown.StartCountdown();
+                if (!IsCountingDown)
+                {
+                    IsCountingDown = true;
+                    Countdown.gameObject.SetActive(true);
+                    Countdown.StartCountdown();
+                }
+
                 return;
             }
 

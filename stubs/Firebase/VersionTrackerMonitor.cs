@@ -8,12 +8,12 @@ namespace Firebase
     public class VersionTrackerMonitor
     {
         private readonly VersionTracker mTracker;
-        private int mSeenVersion;
+        // A new monitor has seen nothing yet, so its first check reports the tracker's data as a change.
+        private int mSeenVersion = int.MinValue;
 
         public VersionTrackerMonitor(VersionTracker tracker)
         {
             mTracker = tracker;
-            mSeenVersion = tracker.Version;
         }
 
         internal bool CheckVersion()
@@ -32,8 +32,7 @@ namespace Firebase
             return true;
         }
 
-        /// <summary>Points the monitor at the tracker (a new monitor for a new tracker, null for none) and marks
-        /// the current version seen.</summary>
+        /// <summary>Points the monitor at the tracker: a new monitor for a new tracker, null for none.</summary>
         public static void SafeInitAndUpdate(ref VersionTrackerMonitor monitor, VersionTracker tracker)
         {
             if (tracker == null)
@@ -43,10 +42,6 @@ namespace Firebase
             else if (monitor == null || monitor.mTracker != tracker)
             {
                 monitor = new VersionTrackerMonitor(tracker);
-            }
-            else
-            {
-                monitor.CheckAndUpdateVersion();
             }
         }
     }
