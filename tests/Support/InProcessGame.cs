@@ -28,8 +28,11 @@ public sealed class InProcessGame : IDisposable
         EngineLoop.Reset();
         new GameObject("App").AddComponent<App>();
 
+        RunUntil(() => Top is LoginScreenSet && !((LoginScreenSet)Top).LoadingPanel.activeSelf);
         Tap<LoginScreenSet>(s => s.OnContinueClicked());
+        RunUntil(() => Top is ProfileSet && ((ProfileSet)Top).InputField.IsInitialized);
         Tap<ProfileSet>(s => s.InputField.Type("Tess"));
+        RunUntil(() => Player.Profile.Name == "Tess");
         Back<ProfileSet>();
         for (int i = 0; i < 3; i++) Tap<TutorialSet>(s => s.OnDismissClicked());
         RunUntil(() => Top is HomeSet && Player.PlayerPrivateInstance.OnboardingCompleted != null && Player.PlayerPrivateInstance.OnboardingCompleted.Length > 0);
