@@ -150,6 +150,8 @@ public class ChangeDeckSet : Set
 		else 
 		Manager.OpenSet<DeckPopup>(set=>
 		{
+			set.PlayDeckUIAnim(deckButton.transform);
+			set.ShowContent<OpenDeck>().SetDeck(deckButton.Deck, CloseSet);
 		});
 	}
 

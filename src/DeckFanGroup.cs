@@ -137,11 +137,15 @@ public class DeckFanGroup : MonoBehaviour
     }
 
     /// <summary>
-    /// Jumps straight to the final pose without firing end callbacks and without closing the
-    /// blocker.
+    /// Jumps straight to the final pose without firing end callbacks; an animation's blocker is
+    /// closed.
     /// </summary>
     private void ForceAnimState(FanState target)
     {
+        if (FanAnimBlocker)
+        {
+            FanAnimBlocker.Close();
+        }
         AnimLerp = 1;
         switch (target)
         {
@@ -223,8 +227,12 @@ public class DeckFanGroup : MonoBehaviour
 
     public void PlayCollapseAnim(Action onEnd = null)
     {
+        // Already collapsed: there is nothing to animate, so onEnd runs at once.
         if (TargetFanState == FanState.Collapsed)
+        {
+            onEnd.SafeInvoke();
             return;
+        }
 
         AnimLerp = 0;
         FanAnimBlocker = LoadingPopup.Create(3f);

@@ -57,9 +57,8 @@ public class DeckPackPopup : Popup
 
 		// Set pack info panel parent to the last deck fan anchor
 		List<Loot> loots = GameData.LootData.GetLootList(BundleIapItem.LootListName);
-		// Assumes the fan has at least as many anchors as the loot list has entries; an empty loot
-		// list gives index -1 and throws.
-		PackInfoPanel.SetParent(DeckFan.DeckAnchor.GetChild(loots.Count - 1), false);
+		// Only deck loot gets a card in the fan; a list without decks gives index -1 and throws.
+		PackInfoPanel.SetParent(DeckFan.DeckAnchor.GetChild(loots.FindAll(loot => loot.LootType == LootTypes.Decks).Count - 1), false);
 
 		// Find the decks
 		foreach (Loot loot in loots)

@@ -44,9 +44,12 @@ public static class GDPRManager
         }
     }
 
+    /// <summary>
+    /// Only a consent of the current version counts as accepted: an out-of-date one is asked again.
+    /// </summary>
     public static bool ReceivedClientAcceptedConsents
     {
-        get { return StoredConsent != null; }
+        get { return IsConsentUpToDate; }
     }
 
     public static bool IsConsentUpToDate

@@ -201,9 +201,10 @@ public class GameInstance : FirebaseClassObject
         }
 
         // Only the host ends a running game that has dropped below the minimum number of active
-        // players. A game that hasn't started, or a player who asked to leave, doesn't trigger it.
+        // players, and is told so once it has ended. A game that hasn't started, or a player who
+        // asked to leave, doesn't trigger it.
         if (IsHost && GameState != GameStates.NotStarted && GameState != GameStates.GameEnded && GetPlayerByState(PlayerGameStates.Active).Count < GetMinimumPlayers() && !RequestedToLeave) {
-            EndGame();
+            EndGame(false, () => ReturnToHomeSet(Loc.Get("popup_ui__not_enough_players")));
             PsychAnalytics.TrackGameCancelledNew(this.DeckTemplateForNextRound.RowName);
             return false;
         }

@@ -417,7 +417,7 @@ public class HomeSet : Set
     {
         foreach (DeckButton deckButton in DeckButtons)
         {
-            if (deckButton.Deck.RowName == deckName)
+            if (deckButton != null && deckButton.Deck.RowName == deckName)
             {
                 return deckButton;
             }

@@ -53,8 +53,18 @@ public static class IAPManager
 		return Plugin.ProductsInfoIsAvailable();
 	}
 
+	/// <summary>
+	/// The starter pack while it is still for sale: null once any deck it holds is owned (its
+	/// popup closes itself then).
+	/// </summary>
 	public static IapItem GetBuyStarterPackBundle()
 	{
-		return GameData.IapData.GetIapItemByRowName("starter_pack");
+		IapItem pack = GameData.IapData.GetIapItemByRowName("starter_pack");
+		if (pack == null)
+			return null;
+		foreach (Loot loot in GameData.LootData.GetLootList(pack.LootListName))
+			if (loot.LootType == LootTypes.Decks && GameData.DecksData.AllDecks.Exists(deck => deck.RowName == loot.LootName && deck.IsUnlocked))
+				return null;
+		return pack;
 	}
 }

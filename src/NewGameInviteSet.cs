@@ -81,7 +81,7 @@ public class NewGameInviteSet : Set
         }, null);
     }
 
-    private void OnYesClicked()
+    public void OnYesClicked()
     {
         // Clicks are ignored while the collect animation plays, so joining or closing can't
         // interrupt the coin payout.
@@ -102,7 +102,7 @@ public class NewGameInviteSet : Set
         }
     }
 
-    private void OnNoClicked()
+    public void OnNoClicked()
     {
         if (CoinsOnCollectAnim.IsPlaying)
             return;

@@ -190,8 +190,11 @@ public class OptionsPopup : Popup
                                 // Editor specific: End the game for everybody
                                 Player.GameInstance.EndGame(false);
 #else
-                // Otherwise kick the player and move out of the room
-                Player.GameInstance.KickPlayer(player.PlayerId);
+                // The host removing itself ends the game too; otherwise kick the player and move out of the room
+                if(player.PlayerId == Player.PlayerID)
+                    Player.GameInstance.EndGame(false);
+                else
+                    Player.GameInstance.KickPlayer(player.PlayerId);
 #endif
                             });
             });

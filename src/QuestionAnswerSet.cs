@@ -203,7 +203,10 @@ public class QuestionAnswerSet : Set
         // Syncs the monitors so this refresh's changes do not cause a second refresh next frame.
         CheckAndUpdateVersionMonitors();
 
-        if (!Player.GameInstance.ValidateGameState())
+        // A game ended by its final round goes on to that round's results below; any other end
+        // is validated here and goes home.
+        bool finalRoundEnded = Player.GameInstance.GameState == GameStates.GameEnded && Player.GameInstance.MaxRounds > 0 && Player.GameInstance.CurrentRoundNumber >= Player.GameInstance.MaxRounds;
+        if (!finalRoundEnded && !Player.GameInstance.ValidateGameState())
             return;
 
         // When the round is no longer in progress, this set closes and the results open in one

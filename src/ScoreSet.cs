@@ -271,8 +271,9 @@ public class ScoreSet : Set
 
     public void ShowAnswerTimes()
     {
-        // This also checks that the game has not ended before any round data is read.
-        if (Player.GameInstance == null || Player.GameInstance.CheckGameEnded(Player.GameInstance.GetPlayerState()))
+        // This also checks that the player has not left the game before any round data is read.
+        // A game that has ended goes on to the results, as in ShowPlayerScores.
+        if (Player.GameInstance == null || (Player.GameInstance.GameState != GameStates.GameEnded && Player.GameInstance.CheckGameEnded(Player.GameInstance.GetPlayerState())))
         {
             GameInstance.ReturnToHomeSet(Loc.Get("popup_ui__game_ended"));
             return;

@@ -121,7 +121,7 @@ namespace StandInServer
                 }
                 lock (gate)
                 {
-                    reply = Route(context.Request.HttpMethod, context.Request.Url.AbsolutePath, body);
+                    reply = Route(context.Request.HttpMethod, context.Request.Url.AbsolutePath, body, context.Request.QueryString["versionId"]);
                 }
             }
             catch (Refusal refusal)
@@ -150,7 +150,7 @@ namespace StandInServer
             }
         }
 
-        Reply Route(string method, string rawPath, byte[] body)
+        Reply Route(string method, string rawPath, byte[] body, string versionId)
         {
             var path = Uri.UnescapeDataString(rawPath);
             if (path == "/" && method == "GET")
@@ -163,7 +163,7 @@ namespace StandInServer
             }
             if (path.StartsWith("/photos/") && path.Length > "/photos/".Length)
             {
-                return Photo(method, path.Substring("/photos/".Length), body);
+                return Photo(method, path.Substring("/photos/".Length), body, versionId);
             }
             if (path.StartsWith("/prod/gdpr/") && path.Length > "/prod/gdpr/".Length)
             {
@@ -215,17 +215,19 @@ namespace StandInServer
             return Reply.Error(405, "method not allowed: " + method);
         }
 
-        Reply Photo(string method, string key, byte[] body)
+        /// <summary>Every version is kept: a GET with ?versionId= gets that one, without it the latest.</summary>
+        Reply Photo(string method, string key, byte[] body, string versionId)
         {
             if (method == "PUT")
             {
                 photos[key] = body;
                 photoVersions[key] = photoVersions.GetValueOrDefault(key) + 1;
+                photos[key + "?versionId=" + photoVersions[key]] = body;
                 return Reply.Json(new JsonObject { ["VersionId"] = photoVersions[key].ToString() });
             }
             if (method == "GET")
             {
-                return photos.TryGetValue(key, out var bytes)
+                return photos.TryGetValue(versionId == null ? key : key + "?versionId=" + versionId, out var bytes)
                     ? new Reply { ContentType = "application/octet-stream", Body = bytes }
                     : Reply.Error(404, "no such photo: " + key);
             }

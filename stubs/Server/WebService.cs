@@ -286,12 +286,14 @@ namespace StandInServer
         /// <summary>
         /// Once per game: 10 coins for each finished round (GameRoundsList) in which the caller
         /// picked an answer. Recorded in the game's PlayersCollectedEndGameCoins and in the
-        /// player's EndGameCoinAmount.
+        /// player's EndGameCoinAmount. The game is the joined one, or once the host's endGame has
+        /// cleared that (a game ended for too few players), the latest game that lists the caller.
         /// </summary>
         JsonNode CollectEndGameCoins(JsonObject body)
         {
             var playerId = PlayerOf(body);
-            var game = JoinedGamePath(playerId);
+            var latest = tree.Children("Games").Where(g => g.Value?["Players"]?[playerId] != null).OrderBy(g => JsonTree.ToLong(g.Value["StartTime"])).LastOrDefault();
+            var game = string.IsNullOrEmpty(tree.Str("Users/" + playerId + "/JoinedGame")) && latest.Key != null ? "Games/" + latest.Key : JoinedGamePath(playerId);
             if (tree.Node(game + "/PlayersCollectedEndGameCoins/" + playerId) != null)
             {
                 throw new Refusal(409, "end-game coins already collected");

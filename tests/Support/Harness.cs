@@ -136,6 +136,9 @@ public sealed class HostPlayer : IDisposable
         Click("LoginScreenSet.OnContinueClicked");
         WaitFor("ProfileSet/InputField [type]");
         Send("type ProfileSet/InputField " + name);
+        // Back only once the name is saved: the loading popup of the save ignores back.
+        WaitFor("swrve: ChangeNameNew");
+        WaitFor("sets: HomeSet > ProfileSet\n");
         Send("back");
         for (int i = 0; i < 3; i++)
         {
