@@ -287,7 +287,7 @@ namespace StandInServer
         /// Once per game: 10 coins for each finished round (GameRoundsList) in which the caller
         /// picked an answer. Recorded in the game's PlayersCollectedEndGameCoins and in the
         /// player's EndGameCoinAmount. The game is the joined one, or once the host's endGame has
-        /// cleared that (a game ended for too few players), the latest game that lists the caller.
+        /// cleared that before the results (the host left the game), the latest game that lists the caller.
         /// </summary>
         JsonNode CollectEndGameCoins(JsonObject body)
         {
