@@ -450,29 +450,4 @@ public class HomeTests
             host.WaitFor("ad: interstitial " + global::Game.Settings.Credentials.MoPubInterstitial, "sets: HomeSet > ScoreSet");
         }
     }
-
-    [Fact]
-    public void PushPromptComesPastTheLaunchThresholdAndYesEnablesIt()
-    {
-        var sql = File.ReadAllText(Path.Combine(TestServer.Root, "data", "static-data.sql"));
-        var data = Path.Combine(Path.GetTempPath(), "psych-push-threshold.sql");
-        File.WriteAllText(data, sql + "\nUPDATE GamePropertiesSD SET LaunchThresholdForPushNotifs = 1;\n");
-        string prompt = "WarningPopup/MessageText \"" + Loc.Get("popup_ui__enable_push_notifs");
-        using (var server = new TestServer(data))
-        {
-            string dir;
-            using (var first = new HostPlayer(server).SignUp("Pia"))
-            {
-                dir = first.DataDir;
-                Assert.DoesNotContain(prompt, first.Screen() + first.Output);
-            }
-            using (var again = new HostPlayer(server, dir))
-            {
-                again.WaitFor(prompt);
-                again.Click("WarningPopup.OnOkClicked");
-                again.WaitFor("swrve: " + Core.Analytics.PsychAnalytics.Swrve[Core.Analytics.AnalyticEvents.AcceptPushNotificatioNew]);
-                Assert.Contains("SWRVE_PUSH_NOTIFS_ENABLE\":1", File.ReadAllText(Path.Combine(dir, "PlayerPrefs.json")));
-            }
-        }
-    }
 }

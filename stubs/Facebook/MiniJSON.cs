@@ -1,52 +1,22 @@
-// Stand-in for the Facebook SDK's Facebook.MiniJSON parser, handing on to System.Text.Json.
-using System.Collections.Generic;
+// Stand-in for the Facebook SDK's Facebook.MiniJSON parser, handing on to the fastJSON stand-in.
 using System.Text.Json;
 
 namespace Facebook.MiniJSON
 {
     public static class Json
     {
-        /// <summary>Objects become Dictionary&lt;string,object&gt;, arrays List&lt;object&gt;, numbers long or double; null on bad JSON.</summary>
+        /// <summary>As fastJSON's Parse; null for null or bad JSON.</summary>
         public static object Deserialize(string json)
         {
             if (json == null)
                 return null;
             try
             {
-                using (JsonDocument doc = JsonDocument.Parse(json))
-                    return ToObject(doc.RootElement);
+                return fastJSON.JSON.Instance.Parse(json);
             }
             catch (JsonException)
             {
                 return null;
-            }
-        }
-
-        private static object ToObject(JsonElement e)
-        {
-            switch (e.ValueKind)
-            {
-                case JsonValueKind.Object:
-                    var dict = new Dictionary<string, object>();
-                    foreach (JsonProperty p in e.EnumerateObject())
-                        dict[p.Name] = ToObject(p.Value);
-                    return dict;
-                case JsonValueKind.Array:
-                    var list = new List<object>();
-                    foreach (JsonElement item in e.EnumerateArray())
-                        list.Add(ToObject(item));
-                    return list;
-                case JsonValueKind.String:
-                    return e.GetString();
-                case JsonValueKind.Number:
-                    long l;
-                    return e.TryGetInt64(out l) ? (object)l : e.GetDouble();
-                case JsonValueKind.True:
-                    return true;
-                case JsonValueKind.False:
-                    return false;
-                default:
-                    return null;
             }
         }
     }

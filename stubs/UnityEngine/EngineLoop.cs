@@ -94,9 +94,7 @@ namespace UnityEngine
         public static float deltaTime { get; private set; }
         public static float time { get; private set; }
         public static int frameCount { get; private set; }
-        public static float unscaledDeltaTime { get { return deltaTime; } }
         // Follows the frame clock, so waits measured in real time advance with EngineLoop.Frame like the rest.
-        public static float realtimeSinceStartup { get { return time; } }
 
         internal static void Advance(float dt)
         {

@@ -92,8 +92,6 @@ namespace UnityEngine
         public static void SetInt(string key, int value) { Set(key, value); }
         public static void SetFloat(string key, float value) { Set(key, value); }
         public static void SetString(string key, string value) { Set(key, value ?? ""); }
-        public static bool HasKey(string key) { lock (gate) return Values().ContainsKey(key); }
-        public static void DeleteKey(string key) { Set(key, null); }
         public static void Save() { lock (gate) Write(); }
     }
 

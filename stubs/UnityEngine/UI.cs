@@ -14,13 +14,11 @@ namespace UnityEngine
     {
         RenderMode renderModeValue;
         int sortingOrderValue;
-        bool overrideSortingValue;
         float planeDistanceValue = 100f;
         Camera worldCameraValue;
 
         public RenderMode renderMode { get { return renderModeValue; } set { renderModeValue = value; } }
         public int sortingOrder { get { return sortingOrderValue; } set { sortingOrderValue = value; } }
-        public bool overrideSorting { get { return overrideSortingValue; } set { overrideSortingValue = value; } }
         public float planeDistance { get { return planeDistanceValue; } set { planeDistanceValue = value; } }
         public Camera worldCamera { get { return worldCameraValue; } set { worldCameraValue = value; } }
     }
@@ -28,11 +26,10 @@ namespace UnityEngine
     public sealed class CanvasGroup : Behaviour
     {
         float alphaValue = 1f;
-        bool interactableValue = true, blocksRaycastsValue = true;
+        bool interactableValue = true;
 
         public float alpha { get { return alphaValue; } set { alphaValue = Mathf.Clamp01(value); } }
         public bool interactable { get { return interactableValue; } set { interactableValue = value; } }
-        public bool blocksRaycasts { get { return blocksRaycastsValue; } set { blocksRaycastsValue = value; } }
     }
 
     public sealed class Camera : Behaviour
@@ -53,7 +50,6 @@ namespace UnityEngine.Events
 
         public void AddListener(UnityAction call) { listeners.Add(call); }
         public void RemoveListener(UnityAction call) { listeners.Remove(call); }
-        public void RemoveAllListeners() { listeners.Clear(); }
 
         public void Invoke()
         {
@@ -83,7 +79,6 @@ namespace UnityEngine.EventSystems
 
         public Vector2 position { get; set; }
         public Vector2 pressPosition { get; set; }
-        public Vector2 delta { get; set; }
     }
 }
 
@@ -203,16 +198,6 @@ namespace UnityEngine.UI
             {
                 float range = Math.Max(0f, content.rect.width - ViewRect.width);
                 content.anchoredPosition = new Vector2(-value * range, content.anchoredPosition.y);
-            }
-        }
-
-        public Vector2 normalizedPosition
-        {
-            get { return new Vector2(horizontalNormalizedPosition, verticalNormalizedPosition); }
-            set
-            {
-                horizontalNormalizedPosition = value.x;
-                verticalNormalizedPosition = value.y;
             }
         }
     }
