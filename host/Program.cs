@@ -75,6 +75,7 @@ static class Program
                 case "click": Click(rest); break;
                 case "type": TypeText(rest); break;
                 case "back": App.Inst.OnDeviceBack(); break;
+                case "minimize": EngineLoop.Minimize(float.Parse(rest, System.Globalization.CultureInfo.InvariantCulture)); break;
                 case "wait": waitUntil = Time.time + float.Parse(rest, System.Globalization.CultureInfo.InvariantCulture); break;
                 case "quit": return false;
                 default: Console.WriteLine("error: unknown command " + parts[0]); break;

@@ -1,4 +1,3 @@
-using System;
 using Code.Plugins;
 using UnityEngine;
 using UnityEngine.UI;
@@ -37,9 +36,17 @@ public class App : MfApp
     public Behaviour BlurBehind { get; private set; }
 
     /// <summary>
-    /// How long (seconds) the app may stay minimized before it logs in again.
+    /// How long (seconds) the app may usually stay minimized before the login runs again.
     /// </summary>
-    private int ReloginOnMinimizeDuration;
+    private const int kReloginOnMinimizeDuration = 60;
+
+    /// <summary>
+    /// The allowed time for the current minimize: a caller that hands the screen to the device
+    /// (photo picker, video) asks for longer, and the usual time applies again after it.
+    /// </summary>
+    private int ReloginOnMinimizeDuration = kReloginOnMinimizeDuration;
+
+    private float MinimizedAt = -1f;
 
     public static void OutOfSpace(long size)
     {
@@ -83,6 +90,21 @@ public class App : MfApp
         ReloginOnMinimizeDuration = seconds;
     }
 
+    private void OnApplicationPause(bool paused)
+    {
+        if (paused)
+        {
+            MinimizedAt = Time.realtimeSinceStartup;
+            return;
+        }
+        if (MinimizedAt >= 0f && Time.realtimeSinceStartup - MinimizedAt > ReloginOnMinimizeDuration)
+        {
+            LoginScreenSet.CreateAndInitLoginProcess();
+        }
+        MinimizedAt = -1f;
+        ReloginOnMinimizeDuration = kReloginOnMinimizeDuration;
+    }
+
     public void OnCustomSwrveEvent(SwrveEvents.Event type, string payload)
     {
         switch (type)
@@ -96,12 +118,8 @@ public class App : MfApp
         }
     }
 
-    /// <summary>
-    /// Ends the app: the boot object goes, which tells the host to stop.
-    /// </summary>
     public void Quit()
     {
-        Console.WriteLine("quit");
-        Destroy(gameObject);
+        Application.Quit();
     }
 }

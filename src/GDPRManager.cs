@@ -1,7 +1,6 @@
-using System.Net.Http;
+using System.Collections;
 using System.Text;
 using System.Text.Json;
-using System.Threading.Tasks;
 using Core.Logging;
 using Core.Native;
 using UnityEngine;
@@ -26,7 +25,6 @@ public static class GDPRManager
         public bool CrossPromotions { get; set; }
     }
 
-    private static readonly HttpClient Http = new HttpClient();
     private static Consent StoredConsent;
     private static bool LoggedIn;
     private static float NextFetchTime;
@@ -69,42 +67,43 @@ public static class GDPRManager
     public static void SetAccountInfo(bool crossPromotions)
     {
         StoredConsent = new Consent { Version = kConsentVersion, CrossPromotions = crossPromotions };
-        var body = new StringContent(JsonSerializer.Serialize(StoredConsent), Encoding.UTF8, "application/json");
-        Http.PutAsync(ConsentUrl(), body).ContinueWith(task => EngineLoop.Post(() =>
-        {
-            if (task.IsFaulted)
-                MfLog.Error(LC.Network, "GDPRManager: storing consent failed: {0}", task.Exception.GetBaseException().Message);
-            else if (!task.Result.IsSuccessStatusCode)
-                MfLog.Error(LC.Network, "GDPRManager: storing consent failed: {0}", task.Result.StatusCode);
-        }));
+        byte[] body = Encoding.UTF8.GetBytes(JsonSerializer.Serialize(StoredConsent));
+        CoroutineRunner.StartCoroutine(null, Store(new WWW(ConsentUrl(), body)));
+    }
+
+    private static IEnumerator Store(WWW www)
+    {
+        yield return www;
+        if (www.error != null)
+            MfLog.Error(LC.Network, "GDPRManager: storing consent failed: {0}", www.error);
     }
 
     private static void Fetch()
     {
         NextFetchTime = Time.time + kRetrySeconds;
-        Http.GetStringAsync(ConsentUrl()).ContinueWith(task => EngineLoop.Post(() => OnFetched(task)));
+        CoroutineRunner.WwwGet(ConsentUrl(), OnFetched);
     }
 
     /// <summary>
     /// Only the first answer counts: later ones would undo a consent given since.
     /// </summary>
-    private static void OnFetched(Task<string> task)
+    private static void OnFetched(WWW www)
     {
         if (LoggedIn)
             return;
 
-        if (task.IsFaulted)
+        if (www.error != null)
         {
-            MfLog.Warn(LC.Network, "GDPRManager: fetching consent failed: {0}", task.Exception.GetBaseException().Message);
+            MfLog.Warn(LC.Network, "GDPRManager: fetching consent failed: {0}", www.error);
             return;
         }
 
-        StoredConsent = JsonSerializer.Deserialize<Consent>(task.Result);
+        StoredConsent = JsonSerializer.Deserialize<Consent>(www.text);
         LoggedIn = true;
     }
 
     private static string ConsentUrl()
     {
-        return PsychServer.Route(Game.Settings.Credentials.GDPRApiHost + "/" + DeviceBridge.GetSavedUdid());
+        return Game.Settings.Credentials.GDPRApiHost + "/" + DeviceBridge.GetSavedUdid();
     }
 }

@@ -234,6 +234,9 @@ public class GameTests
         Assert.Contains("GameResultsSet/MostPsychsAnchor/PlayerStatItem/NameText \"Bob\"", results);
         foreach (var x in p) x.See("GameResultsSet/CoinsRecieved \"+20\"");
         Assert.Equal(520, (long)crew.Server.Get("Users/" + crew.Id("Carol") + "/Coins"));
+        // The final round counts in the stats: Bob picked the true answer and fooled Carol.
+        Assert.Equal(1, (long)crew.Server.Get("Users/" + crew.Id("Bob") + "/History/TotalCorrectAnswers"));
+        Assert.Equal(1, (long)crew.Server.Get("Users/" + crew.Id("Bob") + "/History/PlayersPsyched/" + crew.Id("Carol")));
     }
 
     [Fact]

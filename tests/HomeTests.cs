@@ -300,6 +300,25 @@ public class HomeTests
     }
 
     [Fact]
+    public void MinimizedPastTheUsualTimeLogsInAgainExceptOnceAfterThePhotoPickersCall()
+    {
+        EngineLoop.Minimize(61f);
+        Game.RunUntil(() => Game.Top is LoginScreenSet);
+        Game.Tap<HomeSet>(h => h.OnProfileClicked());
+        Game.Tap<ProfileSet>(p => p.OnIconClicked());
+        Environment.SetEnvironmentVariable("PSYCH_PHOTO", null);
+        Game.Tap<PhotoOptionsPopup>(p => p.OnAlbumClicked());
+        EngineLoop.Minimize(61f);
+        Game.RunFor(1f);
+        Assert.IsType<ProfileSet>(Game.Top);
+
+        EngineLoop.Minimize(61f);
+        Game.RunUntil(() => Game.Top is LoginScreenSet);
+        Game.Back<ProfileSet>();
+        Game.Home();
+    }
+
+    [Fact]
     public void SwrveButtonsOpenADeckOrAUrlAndMalformedOnesDoNothing()
     {
         var sdk = SwrveUnity.SwrveComponent.Instance.SDK;

@@ -90,7 +90,7 @@ public class ServicesTests
                 Assert.DoesNotContain("LoadingPanel(hidden)", again.WaitFor("sets: HomeSet\n"));
             }
 
-            Http.PutAsync(ConsentUrl(server), new StringContent("{\"Version\":\"0\",\"CrossPromotions\":false}")).Result.EnsureSuccessStatusCode();
+            Http.PostAsync(ConsentUrl(server), new StringContent("{\"Version\":\"0\",\"CrossPromotions\":false}")).Result.EnsureSuccessStatusCode();
             using (var outdated = new HostPlayer(server, data))
             {
                 outdated.WaitFor("LoadingPanel(hidden)");

@@ -11,7 +11,6 @@ namespace IAP.Billing
     public static class GooglePlayBilling
     {
         private static readonly Dictionary<string, double> Prices = new Dictionary<string, double>();
-        private static int orderCount;
 
         /// <summary>Test hook: only a test sets it. When true, purchases are paid.</summary>
         public static bool AnswerPaidForTests { get; set; }
@@ -53,13 +52,11 @@ namespace IAP.Billing
                 return;
             }
 
-            string orderId = (++orderCount).ToString(CultureInfo.InvariantCulture);
             var purchase = new Purchase
             {
                 ProductId = productId,
-                OrderId = orderId,
                 Signature = "stand-in-signature",
-                OriginalJson = JsonSerializer.Serialize(new { productId, orderId }),
+                OriginalJson = JsonSerializer.Serialize(new { productId }),
             };
             Console.WriteLine("purchase: " + productId + " paid");
             EngineLoop.Post(() => onPaid(purchase));

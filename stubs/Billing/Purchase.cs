@@ -4,7 +4,6 @@ namespace IAP.Events
     public class Purchase
     {
         public string ProductId { get; set; }
-        public string OrderId { get; set; }
         public string Signature { get; set; }
         public string OriginalJson { get; set; }
     }

@@ -41,14 +41,6 @@ namespace Firebase
             get { return this.ToDictionary(pair => pair.Key, pair => pair.Value); }
         }
 
-        public void ForEach(Action<KeyValuePair<string, T>> action)
-        {
-            foreach (var pair in this)
-            {
-                action(pair);
-            }
-        }
-
         /// <summary>Sets the value to send under key (null: that key is removed).</summary>
         public void AddDummyValue(string key, T value)
         {

@@ -22,12 +22,6 @@ public static class MfGlobalExtensions
         return dictionary != null && key != null && dictionary.TryGetValue(key, out value) ? value : defaultValue;
     }
 
-    public static void SetSprite(this Image image, Sprite sprite)
-    {
-        sPendingSprite.Remove(image);
-        image.sprite = sprite;
-    }
-
     /// <summary>Shows the sprite when the token delivers it, unless the image is gone or was given another sprite since.</summary>
     public static void SetSprite(this Image image, IAsyncToken<Sprite> token)
     {

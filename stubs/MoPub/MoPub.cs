@@ -5,14 +5,12 @@ using UnityEngine;
 
 public static class MoPub
 {
-    private static readonly HashSet<string> PluginUnits = new HashSet<string>();
     private static readonly HashSet<string> LoadedVideos = new HashSet<string>();
     private static readonly HashSet<string> LoadedInterstitials = new HashSet<string>();
     private static bool rewardedVideoInitialized;
 
     public static void loadPluginsForAdUnits(string[] adUnitIds)
     {
-        PluginUnits.UnionWith(adUnitIds);
     }
 
     public static void createBanner(string adUnitId, MoPubAdPosition position)

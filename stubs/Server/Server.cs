@@ -26,6 +26,7 @@ namespace StandInServer
         readonly Dictionary<string, byte[]> photos = new Dictionary<string, byte[]>();
         readonly Dictionary<string, int> photoVersions = new Dictionary<string, int>();
         readonly Dictionary<string, JsonNode> consents = new Dictionary<string, JsonNode>();
+        readonly HashSet<string> finalRoundsFolded = new HashSet<string>();
         readonly Random random = new Random();
         HttpListener listener;
 
@@ -236,7 +237,7 @@ namespace StandInServer
 
         Reply Consent(string method, string deviceId, byte[] body)
         {
-            if (method == "PUT")
+            if (method == "POST")
             {
                 consents[deviceId] = ParseObject(body);
                 return Reply.Json(consents[deviceId]);

@@ -218,7 +218,7 @@ namespace StandInServer
         /// each author of a most-picked answer. History: TotalCorrectAnswers +1 per true pick, and
         /// on standard decks the author's PlayersPsyched/&lt;picker&gt; +1 per pick of their answer.
         /// </summary>
-        void FoldRound(string game, JsonObject round)
+        void FoldRound(string game, JsonObject round, bool intoScores = true)
         {
             var namesPlayer = staticDb.Deck(JsonTree.ToStr(round["DeckName"]))?.DeckType == "names_player";
             var picks = (round["PlayerSelectedOptionsList"] as JsonObject)?.ToList() ?? new List<KeyValuePair<string, JsonNode>>();
@@ -250,6 +250,10 @@ namespace StandInServer
                 {
                     scores[top.Key] = scores.GetValueOrDefault(top.Key) + 2;
                 }
+            }
+            if (!intoScores)
+            {
+                return;
             }
             // Everyone dealt into the round gets an entry, so 0-point players are listed too.
             foreach (var playerId in (round["ShuffledPlayerList"] as JsonArray ?? new JsonArray()).Select(JsonTree.ToStr).Where(p => p != null))
@@ -297,6 +301,14 @@ namespace StandInServer
             if (tree.Node(game + "/PlayersCollectedEndGameCoins/" + playerId) != null)
             {
                 throw new Refusal(409, "end-game coins already collected");
+            }
+            // No startRound replaces the final round: its history is folded here, once per game, if it
+            // ended (GameRoundsList holds it). Its points stay out of PlayerScores, to which the
+            // results add the current round.
+            if (finalRoundsFolded.Add(game) && tree.Node(game + "/GameRound") is JsonObject finalRound
+                && tree.Children(game + "/GameRoundsList").Any(r => JsonNode.DeepEquals(r.Value, finalRound)))
+            {
+                FoldRound(game, finalRound, false);
             }
             var rounds = tree.Children(game + "/GameRoundsList").Count(r => r.Value?["PlayerSelectedOptionsList"]?[playerId] != null);
             long coins = rounds * kEndGameCoinsPerRound;

@@ -148,14 +148,12 @@ namespace UnityEngine
     public sealed class Sprite : Object
     {
         Texture2D textureValue;
-        Rect rectValue;
 
         public Texture2D texture { get { return textureValue; } }
-        public Rect rect { get { return rectValue; } }
 
         public static Sprite Create(Texture2D texture, Rect rect, Vector2 pivot)
         {
-            return new Sprite { textureValue = texture, rectValue = rect, name = texture != null ? texture.name : "" };
+            return new Sprite { textureValue = texture, name = texture != null ? texture.name : "" };
         }
     }
 
@@ -196,11 +194,8 @@ namespace UnityEngine
             floats = new Dictionary<int, float>(source.floats);
         }
 
-        public Shader shader { get { return shaderValue; } set { shaderValue = value; } }
 
         public void SetColor(int nameID, Color value) { colors[nameID] = value; }
-        public void SetColor(string name, Color value) { SetColor(Shader.PropertyToID(name), value); }
         public void SetFloat(int nameID, float value) { floats[nameID] = value; }
-        public void SetFloat(string name, float value) { SetFloat(Shader.PropertyToID(name), value); }
     }
 }

@@ -72,11 +72,31 @@ namespace UnityEngine
             }
         }
 
-        // Destroys every object, clears coroutines and queued actions, and sets Time back to 0.
-        public static void Reset()
+        // The app minimized for some seconds: OnApplicationPause(true) to every live behaviour, the
+        // real-time clock on by the seconds with no frame run, then OnApplicationPause(false).
+        public static void Minimize(float seconds)
+        {
+            SendToLive("OnApplicationPause", true);
+            Time.Pass(seconds);
+            SendToLive("OnApplicationPause", false);
+        }
+
+        static void SendToLive(string message, params object[] args)
+        {
+            foreach (var b in behaviours.ToArray())
+                if (b.live && !b.destroyed) Messages.Send(b, message, args);
+        }
+
+        internal static void DestroyRoots()
         {
             foreach (var o in objects.ToArray())
                 if (o && o.transform.parent == null) Object.Destroy(o);
+        }
+
+        // Destroys every object, clears coroutines and queued actions, and sets Time back to 0.
+        public static void Reset()
+        {
+            DestroyRoots();
             objects.Clear();
             behaviours.Clear();
             startQueue.Clear();
@@ -94,29 +114,38 @@ namespace UnityEngine
         public static float deltaTime { get; private set; }
         public static float time { get; private set; }
         public static int frameCount { get; private set; }
-        // Follows the frame clock, so waits measured in real time advance with EngineLoop.Frame like the rest.
+        // Follows the frame clock, so waits measured in real time advance with EngineLoop.Frame like the rest;
+        // it also counts the time the app was minimized.
+        public static float realtimeSinceStartup { get; private set; }
 
         internal static void Advance(float dt)
         {
             deltaTime = dt;
             time += dt;
+            realtimeSinceStartup += dt;
             frameCount++;
+        }
+
+        internal static void Pass(float seconds)
+        {
+            realtimeSinceStartup += seconds;
         }
 
         internal static void Reset()
         {
             deltaTime = 0;
             time = 0;
+            realtimeSinceStartup = 0;
             frameCount = 0;
         }
     }
 
-    // The messages, found as Unity finds them: by name, no parameters, any access, on the class or a base class.
+    // The messages, found as Unity finds them: by name and the message's parameters, any access, on the class or a base class.
     static class Messages
     {
         static readonly Dictionary<(Type, string), MethodInfo> cache = new Dictionary<(Type, string), MethodInfo>();
 
-        static MethodInfo Find(Type type, string name)
+        static MethodInfo Find(Type type, string name, Type[] parameters)
         {
             lock (cache)
             {
@@ -124,20 +153,20 @@ namespace UnityEngine
                 MethodInfo method = null;
                 for (var t = type; t != null && t != typeof(MonoBehaviour) && method == null; t = t.BaseType)
                     method = t.GetMethod(name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly,
-                        null, Type.EmptyTypes, null);
+                        null, parameters, null);
                 cache[(type, name)] = method;
                 return method;
             }
         }
 
-        internal static void Send(MonoBehaviour b, string name)
+        internal static void Send(MonoBehaviour b, string name, params object[] args)
         {
-            var method = Find(b.GetType(), name);
+            var method = Find(b.GetType(), name, Type.GetTypeArray(args));
             if (method == null) return;
             try
             {
                 // A Start written as a coroutine runs as one.
-                if (method.Invoke(b, null) is IEnumerator routine) b.StartCoroutine(routine);
+                if (method.Invoke(b, args) is IEnumerator routine) b.StartCoroutine(routine);
             }
             catch (TargetInvocationException e) { Debug.LogException(e.InnerException ?? e); }
         }

@@ -13,7 +13,6 @@ namespace UnityEngine
         internal bool dying;
         readonly RectTransform rectTransform;
 
-        public GameObject() : this("New Game Object") { }
         public GameObject(string name) : this(name, false) { }
 
         internal GameObject(string name, bool asset)

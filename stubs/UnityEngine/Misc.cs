@@ -8,7 +8,6 @@ namespace UnityEngine
 {
     public static class Debug
     {
-        public static void Log(object message) { Console.WriteLine(message); }
         public static void LogWarning(object message) { Console.WriteLine("warning: " + message); }
         public static void LogError(object message) { Console.Error.WriteLine("error: " + message); }
         public static void LogException(Exception exception) { Console.Error.WriteLine("exception: " + exception); }
@@ -23,6 +22,13 @@ namespace UnityEngine
         public static string productName { get { return "Psych"; } }
 
         public static void OpenURL(string url) { Console.WriteLine("open url: " + url); }
+
+        // Prints "quit" and destroys every object, as the player's shutdown does; the host stops when its App is gone.
+        public static void Quit()
+        {
+            Console.WriteLine("quit");
+            EngineLoop.DestroyRoots();
+        }
     }
 
     // Kept in <persistentDataPath>/PlayerPrefs.json, read on first use (again when the folder changes) and
@@ -103,6 +109,8 @@ namespace UnityEngine
         public static bool PlayFullScreenMovie(string path, Color bgColor, FullScreenMovieControlMode controlMode, FullScreenMovieScalingMode scalingMode)
         {
             Console.WriteLine("video: " + path);
+            // The player pauses while the movie plays, as on a device; the stand-in movie takes no time.
+            EngineLoop.Minimize(0f);
             return true;
         }
 
@@ -155,17 +163,11 @@ namespace UnityEngine.SceneManagement
     // One active scene; loading only changes its name (the stand-in has no scene contents).
     public static class SceneManager
     {
-        static readonly string[] buildScenes = { "Main" };
         static string active = "Main";
 
         public static Scene GetActiveScene() { return new Scene { name = active }; }
 
         public static void LoadScene(string sceneName) { if (!string.IsNullOrEmpty(sceneName)) active = sceneName; }
-
-        public static void LoadScene(int sceneBuildIndex)
-        {
-            if (sceneBuildIndex >= 0 && sceneBuildIndex < buildScenes.Length) active = buildScenes[sceneBuildIndex];
-        }
 
         internal static void Reset() { active = "Main"; }
     }

@@ -1,4 +1,4 @@
-// Stand-in for UnityEngine.MonoBehaviour and coroutines (yield null, WaitForSeconds, WaitForEndOfFrame, nested routines, WWW).
+// Stand-in for UnityEngine.MonoBehaviour and coroutines (yield null, WaitForEndOfFrame, nested routines, WWW).
 using System.Collections;
 
 namespace UnityEngine
@@ -23,12 +23,6 @@ namespace UnityEngine
 
         public void StopCoroutine(Coroutine routine) { if (routine != null && routine.owner == this) routine.stopped = true; }
 
-        public void StopCoroutine(IEnumerator routine)
-        {
-            foreach (var co in EngineLoop.coroutines)
-                if (co.owner == this && co.routine == routine) co.stopped = true;
-        }
-
         public void StopAllCoroutines()
         {
             foreach (var co in EngineLoop.coroutines)
@@ -37,12 +31,6 @@ namespace UnityEngine
     }
 
     public class YieldInstruction { }
-
-    public sealed class WaitForSeconds : YieldInstruction
-    {
-        internal readonly float seconds;
-        public WaitForSeconds(float seconds) { this.seconds = seconds; }
-    }
 
     public sealed class WaitForEndOfFrame : YieldInstruction { }
 
@@ -56,14 +44,13 @@ namespace UnityEngine
     // nested one resumes as soon as that one ends.
     public sealed class Coroutine : YieldInstruction
     {
-        internal enum Wait { NextFrame, Seconds, EndOfFrame, Custom, Child }
+        internal enum Wait { NextFrame, EndOfFrame, Custom, Child }
 
         internal readonly MonoBehaviour owner;
         internal readonly IEnumerator routine;
         internal bool done, stopped;
         internal Wait wait;
         internal int yieldFrame;
-        internal float resumeAt;
         internal CustomYieldInstruction custom;
         internal Coroutine waiter;
 
@@ -82,7 +69,6 @@ namespace UnityEngine
             switch (wait)
             {
                 case Wait.NextFrame: return true;
-                case Wait.Seconds: return Time.time >= resumeAt;
                 case Wait.Custom: return !custom.keepWaiting;
                 default: return false;
             }
@@ -107,7 +93,6 @@ namespace UnityEngine
             custom = null;
             switch (current)
             {
-                case WaitForSeconds w: wait = Wait.Seconds; resumeAt = Time.time + w.seconds; break;
                 case WaitForEndOfFrame _: wait = Wait.EndOfFrame; break;
                 case CustomYieldInstruction c: wait = Wait.Custom; custom = c; break;
                 case Coroutine child: WaitFor(child); break;

@@ -36,7 +36,6 @@ namespace UnityEngine
 
         internal TextAsset(byte[] data) { this.data = data; }
 
-        public byte[] bytes { get { return data; } }
 
         public string text
         {

@@ -26,10 +26,8 @@ namespace UnityEngine
     public sealed class CanvasGroup : Behaviour
     {
         float alphaValue = 1f;
-        bool interactableValue = true;
 
         public float alpha { get { return alphaValue; } set { alphaValue = Mathf.Clamp01(value); } }
-        public bool interactable { get { return interactableValue; } set { interactableValue = value; } }
     }
 
     public sealed class Camera : Behaviour
@@ -49,7 +47,6 @@ namespace UnityEngine.Events
         readonly List<UnityAction> listeners = new List<UnityAction>();
 
         public void AddListener(UnityAction call) { listeners.Add(call); }
-        public void RemoveListener(UnityAction call) { listeners.Remove(call); }
 
         public void Invoke()
         {
@@ -149,18 +146,10 @@ namespace UnityEngine.UI
         [Serializable]
         public class ButtonClickedEvent : UnityEvent { }
 
-        ButtonClickedEvent onClickValue = new ButtonClickedEvent();
-
-        public ButtonClickedEvent onClick { get { return onClickValue; } set { onClickValue = value; } }
-
-        public virtual void OnPointerClick(PointerEventData eventData)
-        {
-            if (isActiveAndEnabled && interactable) onClickValue.Invoke();
-        }
+        public virtual void OnPointerClick(PointerEventData eventData) { }
     }
 
-    // content and viewport are fields so that blank prefabs give them objects. Normalized positions follow the
-    // content's anchoredPosition: vertical 1 is the top (y 0), 0 the bottom (y = content height - view height).
+    // content and viewport are fields so that blank prefabs give them objects.
     public class ScrollRect : MonoBehaviour
     {
         public enum MovementType { Unrestricted, Elastic, Clamped }
@@ -170,36 +159,6 @@ namespace UnityEngine.UI
         MovementType movementTypeValue = MovementType.Elastic;
 
         public MovementType movementType { get { return movementTypeValue; } set { movementTypeValue = value; } }
-
-        Rect ViewRect { get { return (viewport != null ? viewport : (RectTransform)transform).rect; } }
-
-        public float verticalNormalizedPosition
-        {
-            get
-            {
-                float range = content.rect.height - ViewRect.height;
-                return range <= 0f ? 1f : 1f - content.anchoredPosition.y / range;
-            }
-            set
-            {
-                float range = Math.Max(0f, content.rect.height - ViewRect.height);
-                content.anchoredPosition = new Vector2(content.anchoredPosition.x, (1f - value) * range);
-            }
-        }
-
-        public float horizontalNormalizedPosition
-        {
-            get
-            {
-                float range = content.rect.width - ViewRect.width;
-                return range <= 0f ? 0f : -content.anchoredPosition.x / range;
-            }
-            set
-            {
-                float range = Math.Max(0f, content.rect.width - ViewRect.width);
-                content.anchoredPosition = new Vector2(-value * range, content.anchoredPosition.y);
-            }
-        }
     }
 
     public class Shadow : MonoBehaviour

@@ -1,4 +1,5 @@
-// Stand-in for UnityEngine.WWW: a GET sent to the stand-in server (PsychServer.Route), completed on the frame loop.
+// Stand-in for UnityEngine.WWW: a GET, or a POST when given data, sent to the stand-in server (PsychServer.Route),
+// completed on the frame loop.
 using System;
 using System.Net.Http;
 using System.Threading.Tasks;
@@ -12,7 +13,11 @@ namespace UnityEngine
         byte[] data = new byte[0];
         Texture2D textureValue;
 
-        public WWW(string url)
+        public WWW(string url) : this(url, null)
+        {
+        }
+
+        public WWW(string url, byte[] postData)
         {
             this.url = url;
             Task.Run(async () =>
@@ -21,7 +26,8 @@ namespace UnityEngine
                 byte[] body = null;
                 try
                 {
-                    using (var response = await http.GetAsync(PsychServer.Route(url)))
+                    using (var response = postData == null ? await http.GetAsync(PsychServer.Route(url))
+                               : await http.PostAsync(PsychServer.Route(url), new ByteArrayContent(postData)))
                     {
                         body = await response.Content.ReadAsByteArrayAsync();
                         if (!response.IsSuccessStatusCode) failure = (int)response.StatusCode + " " + response.ReasonPhrase;
@@ -41,7 +47,6 @@ namespace UnityEngine
         public bool isDone { get; private set; }
         // null on success; the failure's message or the HTTP status otherwise.
         public string error { get; private set; }
-        public byte[] bytes { get { return data; } }
         public string text { get { return System.Text.Encoding.UTF8.GetString(data); } }
 
         // On success a texture of the downloaded image's size (blank pixels); null while pending or after a failure.

@@ -132,7 +132,8 @@ public sealed class HostPlayer : IDisposable
     /// <summary>A new player: consent, the onboarding with this name, then home.</summary>
     public HostPlayer SignUp(string name)
     {
-        WaitFor("LoginScreenSet.OnContinueClicked");
+        // The consent panel is the one shown once the loading panel is hidden.
+        WaitFor("LoadingPanel(hidden)");
         Click("LoginScreenSet.OnContinueClicked");
         WaitFor("ProfileSet/InputField [type]");
         Send("type ProfileSet/InputField " + name);

@@ -18,11 +18,6 @@ namespace Core.Logging
          Console.WriteLine(Line("Warn", category, format, args));
       }
 
-      public static void Info(LC category, string format, params object[] args)
-      {
-         Console.WriteLine(Line("Info", category, format, args));
-      }
-
       private static string Line(string level, LC category, string format, object[] args)
       {
          string message = format ?? string.Empty;

@@ -14,8 +14,6 @@ namespace MfUnity.Util
 
         IAsyncToken<T> OnSuccess(Action<T> callback);
         IAsyncToken<T> OnFailure(Action<Exception> callback);
-        /// <summary>Called on completion either way.</summary>
-        IAsyncToken<T> Then(Action<IAsyncToken<T>> callback);
     }
 
     /// <summary>
