@@ -85,7 +85,8 @@ public static class GDPRManager
     }
 
     /// <summary>
-    /// Only the first answer counts: later ones would undo a consent given since.
+    /// Only the first answer counts, and a consent given while it was on its way is kept: either
+    /// would otherwise be undone.
     /// </summary>
     private static void OnFetched(WWW www)
     {
@@ -98,7 +99,7 @@ public static class GDPRManager
             return;
         }
 
-        StoredConsent = JsonSerializer.Deserialize<Consent>(www.text);
+        StoredConsent = StoredConsent ?? JsonSerializer.Deserialize<Consent>(www.text);
         LoggedIn = true;
     }
 

@@ -300,10 +300,8 @@ public class HomeTests
     }
 
     [Fact]
-    public void MinimizedPastTheUsualTimeLogsInAgainExceptOnceAfterThePhotoPickersCall()
+    public void MinimizedPastTheUsualTimeLogsInAgainButNotOnceAfterThePhotoPickersCall()
     {
-        EngineLoop.Minimize(61f);
-        Game.RunUntil(() => Game.Top is LoginScreenSet);
         Game.Tap<HomeSet>(h => h.OnProfileClicked());
         Game.Tap<ProfileSet>(p => p.OnIconClicked());
         Environment.SetEnvironmentVariable("PSYCH_PHOTO", null);
@@ -311,7 +309,6 @@ public class HomeTests
         EngineLoop.Minimize(61f);
         Game.RunFor(1f);
         Assert.IsType<ProfileSet>(Game.Top);
-
         EngineLoop.Minimize(61f);
         Game.RunUntil(() => Game.Top is LoginScreenSet);
         Game.Back<ProfileSet>();

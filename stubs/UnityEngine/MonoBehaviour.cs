@@ -39,7 +39,7 @@ namespace UnityEngine
         public abstract bool keepWaiting { get; }
     }
 
-    // A running routine. Resumed by EngineLoop.Frame: after Update (yield null, WaitForSeconds, custom
+    // A running routine. Resumed by EngineLoop.Frame: after Update (yield null, custom
     // instructions such as WWW) or at the end of the frame (WaitForEndOfFrame); a routine waiting on a
     // nested one resumes as soon as that one ends.
     public sealed class Coroutine : YieldInstruction
