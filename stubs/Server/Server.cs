@@ -26,7 +26,6 @@ namespace StandInServer
         readonly Dictionary<string, byte[]> photos = new Dictionary<string, byte[]>();
         readonly Dictionary<string, int> photoVersions = new Dictionary<string, int>();
         readonly Dictionary<string, JsonNode> consents = new Dictionary<string, JsonNode>();
-        readonly HashSet<string> finalRoundsFolded = new HashSet<string>();
         readonly Random random = new Random();
         HttpListener listener;
 

@@ -302,10 +302,10 @@ namespace StandInServer
             {
                 throw new Refusal(409, "end-game coins already collected");
             }
-            // No startRound replaces the final round: its history is folded here, once per game, if it
-            // ended (GameRoundsList holds it). Its points stay out of PlayerScores, to which the
-            // results add the current round.
-            if (finalRoundsFolded.Add(game) && tree.Node(game + "/GameRound") is JsonObject finalRound
+            // No startRound replaces the final round: its history is folded at the game's first
+            // collection, if it ended (GameRoundsList holds it). Its points stay out of PlayerScores,
+            // to which the results add the current round.
+            if (tree.Node(game + "/PlayersCollectedEndGameCoins") == null && tree.Node(game + "/GameRound") is JsonObject finalRound
                 && tree.Children(game + "/GameRoundsList").Any(r => JsonNode.DeepEquals(r.Value, finalRound)))
             {
                 FoldRound(game, finalRound, false);

@@ -114,8 +114,8 @@ namespace UnityEngine
         public static float deltaTime { get; private set; }
         public static float time { get; private set; }
         public static int frameCount { get; private set; }
-        // Follows the frame clock, so waits measured in real time advance with EngineLoop.Frame like the rest;
-        // it also counts the time the app was minimized.
+        // Follows the frame clock, so waits measured in real time advance with EngineLoop.Frame like the rest.
+        // The real-time clock also counts the time the app was minimized.
         public static float realtimeSinceStartup { get; private set; }
 
         internal static void Advance(float dt)
