@@ -169,6 +169,6 @@ public class DeckTemplate
    /// </summary>
    public int GetPlayersNeededForQuestion(long index)
    {
-      return Loc.GetParametersNeeded(LocPrefix + index + "_question");
+      return Loc.GetParametersNeeded(QuestionLocPrefix + index + "_question");
    }
 }

@@ -673,6 +673,7 @@ public class GameInstance : FirebaseClassObject
                 App.Inst.SetManager.OpenSet<WarningPopup>((popup) => {
                     popup.Ok(Loc.Get("popup_ui__full_game"));
                 }); 
+                onFailure.SafeInvoke();
                 return;
             }
 
@@ -681,6 +682,7 @@ public class GameInstance : FirebaseClassObject
                 App.Inst.SetManager.OpenSet<WarningPopup>((popup) => {
                     popup.Ok(Loc.Get("popup_ui__game_ended_join"));
                 });
+                onFailure.SafeInvoke();
                 return;
             }
 

@@ -127,7 +127,7 @@ public class GameResultsSet : Set
         showPlayerList(GetTopPlayers(GetGameTotalPsychs()), MostPsychsAnchor);
         showPlayerList(GetTopPlayers(GetGameTotalGotPsyched()), GotPsychedAnchor);
         showPlayerList(GetTopPlayers(GetGameTotalCorrect()), MostCorrectAnchor);
-        showPlayerList(GetGameTotalLiked(), MostLikedAnchor);
+        showPlayerList(GetTopPlayers(GetGameTotalLiked()), MostLikedAnchor);
 
         // Disable extras
         while(count < PlayerItems.Count)

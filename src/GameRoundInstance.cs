@@ -252,10 +252,11 @@ public class GameRoundInstance : FirebaseClassObject {
 		if(DeckTemplate.DeckType == DeckTypes.NamesPlayer) {
 			Dictionary<string, int> selectionCount = new Dictionary<string, int>();
 
-			// The count is keyed by AnswerKey whatever the answer type, so picks with a null
-			// AnswerKey would add a null dictionary key.
+			// Only picks of a player's answer are counted: Ellen's answer has no AnswerKey.
 			PlayerSelectedOptionsList.ForEach( (kvp) => {
-				selectionCount[kvp.Value.AnswerKey] = selectionCount.GetOrDefault(kvp.Value.AnswerKey, 0) + 1;
+				if(kvp.Value.AnswerType == AnswerTypes.OtherPlayer) {
+					selectionCount[kvp.Value.AnswerKey] = selectionCount.GetOrDefault(kvp.Value.AnswerKey, 0) + 1;
+				}
 			});
 
 			int MostPickedValue = 0;

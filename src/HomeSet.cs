@@ -663,8 +663,10 @@ public class HomeSet : Set
         IapItem pack = IAPManager.GetBuyStarterPackBundle();
         if (pack != null)
         {
-            // Keep a handle to the coroutine so OnDestroy can stop it. A second tap replaces the
-            // stored handle.
+            // Keep a handle to the coroutine so OnDestroy can stop it. A second tap stops the
+            // first scroll before it replaces the stored handle.
+            if (this.ScrollToCoroutine != null)
+                CoroutineRunner.StopCoroutine(this.ScrollToCoroutine);
             this.ScrollToCoroutine = CoroutineRunner.StartCoroutine("ScrollTo Sale Pack", this.HomeScroll.ScrollToChildCoroutine(this.DeckPackPanel.gameObject, 0.6f));
         }
     }

@@ -301,6 +301,9 @@ public class PhotoOptionsPopup : Popup
 		// I didn't see where these were validated so I'm going to do it here. If we drop our upload keys we need to disable uploads.
 		if(string.IsNullOrEmpty(GameData.GamePropertyData.S3PhotoKey) || string.IsNullOrEmpty(GameData.GamePropertyData.S3PhotoSecret) || string.IsNullOrEmpty(GameData.GamePropertyData.S3PhotoBucket))
 		{
+			Loading.Close();
+			Loading = null;
+
 			OnUploadFailure.SafeInvoke();
 			CloseSet();
 

@@ -18,8 +18,8 @@ public class PlayerHistoryInstance : FirebaseClassObject {
 	/// </summary>
 	public FirebaseSingleValueDictionary<long> PlayersPsyched;
     /// <summary>
-    /// One temporary profile per player ID is cached for the life of this history instance, and its
-    /// pictures are loaded under kPlayerPictureFakeSet.
+    /// One temporary profile per player ID is cached until all history is deleted, and its pictures
+    /// are loaded under kPlayerPictureFakeSet.
     /// </summary>
     private Dictionary<string, PlayerProfileInstance> OtherPlayerProfilesCache = new Dictionary<string, PlayerProfileInstance>();
 
@@ -46,16 +46,18 @@ public class PlayerHistoryInstance : FirebaseClassObject {
 	/// </summary>
 	public void DeleteAllHistory() {
 		LoadingPopup firebaseLoadingPopup = LoadingPopup.Create();
-		// The picture set is unloaded on both success and failure, but the profile cache is not
-		// cleared, so cached profiles may refer to unloaded pictures.
+		// The picture set is unloaded on both success and failure, and the profiles whose pictures
+		// it held are dropped with it.
 		RESTWrapper.RemoveData("Delete_All_History", PlayersPsyched, true,
 		delegate(){
 				firebaseLoadingPopup.Close();
                 ResourceCache.Inst.UnloadSetAssets(kPlayerPictureFakeSet, true);
+                OtherPlayerProfilesCache.Clear();
 			},
 			(NetworkError error) => {
 				firebaseLoadingPopup.Close();
                 ResourceCache.Inst.UnloadSetAssets(kPlayerPictureFakeSet, true);
+                OtherPlayerProfilesCache.Clear();
                 error.BodyMessage = Loc.Get("failed to delete history");
 			}
 		);	

@@ -230,13 +230,15 @@ public class PlayerPrivateInstance : FirebaseClassObject
         dummy.OwnedDecks.AddDummyValue(OwnedDecks);
 
         List<Loot> lootToGrant = GameData.LootData.GetLootList(lootListName);
+        long coins = Coins;
         for(int i = 0; i < lootToGrant.Count; i++)
         {
             Loot loot = lootToGrant[i];
             switch(loot.LootType)
             {
                 case LootTypes.Coins:
-                    dummy.CoinsFirebase.SetDummyValue(Coins + loot.Amount);
+                    coins += loot.Amount;
+                    dummy.CoinsFirebase.SetDummyValue(coins);
                     break;
                 case LootTypes.Decks:
                     dummy.OwnedDecks.AddDummyValue(loot.LootName, true);

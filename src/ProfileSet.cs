@@ -69,12 +69,12 @@ public class ProfileSet : Set
     }
 
     /// <summary>
-    /// Empty and too-long names put the stored name back in the box and show a warning; nothing is
+    /// Blank and too-long names put the stored name back in the box and show a warning; nothing is
     /// sent.
     /// </summary>
     public void OnNameEndEdit(string text)
     { 
-        if (string.IsNullOrEmpty(text)) {
+        if (string.IsNullOrWhiteSpace(text)) {
             InputField.SetText(Player.Profile.Name);
 
             Manager.OpenSet<WarningPopup>((set) => {

@@ -506,14 +506,14 @@ public class QuestionAnswerSet : Set
 
         PsychAnalytics.TrackAnswerSetNew
 		(
-			Player.GameInstance.DeckTemplateForNextRound.RowName, 
-			Player.GameInstance.AskNorsavanOnForNextRound.ToString(), 
+			Player.GameInstance.GameRound.DeckTemplate.RowName, 
+			Player.GameInstance.GameRound.IsAskEllenOn.ToString(), 
 			Player.GameInstance.IsHost.ToString()
 		);
 
 		PsychAnalytics.TrackCollectAnswerSetNew
 		(
-			Player.GameInstance.DeckTemplateForNextRound.RowName, 
+			Player.GameInstance.GameRound.DeckTemplate.RowName, 
 			Player.GameInstance.GameRound.QuestionNumber.ToString(), 
 			AnswerSubmitted
 		);
@@ -536,14 +536,14 @@ public class QuestionAnswerSet : Set
             
             PsychAnalytics.TrackAnswerSelectedNew
 			(
-				Player.GameInstance.DeckTemplateForNextRound.RowName, 
-				Player.GameInstance.AskNorsavanOnForNextRound.ToString(), 
+				Player.GameInstance.GameRound.DeckTemplate.RowName, 
+				Player.GameInstance.GameRound.IsAskEllenOn.ToString(), 
 				Player.GameInstance.IsHost.ToString()
 			);
 
 			PsychAnalytics.TrackCollectAnswerSelectedNew
 			(
-				Player.GameInstance.DeckTemplateForNextRound.RowName, 
+				Player.GameInstance.GameRound.DeckTemplate.RowName, 
 				Player.GameInstance.GameRound.QuestionNumber.ToString(), 
 				answerItem.AnswerOption.Answer
 			);

@@ -32,6 +32,7 @@ public class SettingsInstance : FirebaseClassObject
    {
       StaticDataVersionFirebase = CreateChildObject<FirebaseSingleValue<string>>("StaticDataVersion");
       TokenFirebase = CreateChildObject<FirebaseSingleValue<string>>("Token");
+      GDPRCountriesFirebase = CreateChildObject<FirebaseSingleValueList<string>>("GDPRCountries");
    }
    public override void OnListenerError(NetworkError error)
    {

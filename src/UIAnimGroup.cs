@@ -56,6 +56,13 @@ public class UIAnimGroup : MonoBehaviour {
 		}
 	}
 
+	/// <summary>
+	/// A group destroyed before it ended, e.g. while waiting out its start delay, releases the input block.
+	/// </summary>
+	void OnDestroy() {
+		ExitAnim();
+	}
+
 	public void SetUIAnims(UIAnim[] anims) {
 		UIAnims = anims;
 	}
@@ -71,15 +78,15 @@ public class UIAnimGroup : MonoBehaviour {
 			return;
 		}
 
-		// A group already playing has its current anim aborted before the queue is rebuilt.
+		// A group already playing has its playing anims aborted before the queue is rebuilt.
 		if (IsPlaying) { //Handle animate early end/abort
-			GetCurrentUIAnim().OnAnimateEnd(justAbort: true, forceStopTween: true);
+			AbortAnim();
 		}
 
 		OnUIAnimPlayed = onUIAnimPlayed;
-		// Zero means every anim. For Random the count must not exceed the anims from startIndex
-		// onward, or indexing the shuffled list fails.
-		QueuedAnimIndeces = new int[numberToAnimate == 0 ? UIAnims.Length : numberToAnimate];
+		// Zero means every anim from startIndex onward. For Random a given count must not exceed
+		// them, or indexing the shuffled list fails.
+		QueuedAnimIndeces = new int[numberToAnimate == 0 ? UIAnims.Length - startIndex : numberToAnimate];
 		AnimStyle = animStyle;
 		AnimTime = 0;
 		if (animStyle == AnimType.Random) {

@@ -454,6 +454,9 @@ public class InProcessGameTests
         // Two answers picked twice each: a point a pick and two more to each of the most picked.
         var names = Round("say", D("a", Pick(O, "b"), "b", Pick(O, "c"), "c", Pick(O, "b"), "d", Pick(O, "c")));
         Assert.Equal("b=4,c=4", S(names.GetScoresForRound()));
+        // With the AI player on, a pick of its answer (which has no author) is no one's answer.
+        var namesWithAi = Round("say", D("a", Pick(O, "b"), "b", Pick("ellen"), "c", Pick(O, "b")), ellen: 1);
+        Assert.Equal("b=4", S(namesWithAi.GetScoresForRound()));
 
         var ai = Round("movie", D("a", Pick("ellen"), "b", Pick(T), "c", Pick("ellen")), ellen: 2);
         Assert.Equal("b=2", S(ai.GetScoresForRound()));

@@ -71,7 +71,7 @@ namespace Code.Plugins.Ads
 				if (String.IsNullOrEmpty(Key))
 					return;
 
-				MoPub.showBanner(Key, view && !MoPubPlugin.DisplayAdds);
+				MoPub.showBanner(Key, view && MoPubPlugin.DisplayAdds);
 			}
 		}
 
