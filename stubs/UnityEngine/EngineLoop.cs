@@ -147,14 +147,16 @@ namespace UnityEngine
 
         static MethodInfo Find(Type type, string name, Type[] parameters)
         {
+            // Keyed by the parameters too, so one name sent with other arguments finds its own overload.
+            var key = (type, name + "(" + string.Join(",", (object[])parameters) + ")");
             lock (cache)
             {
-                if (cache.TryGetValue((type, name), out var found)) return found;
+                if (cache.TryGetValue(key, out var found)) return found;
                 MethodInfo method = null;
                 for (var t = type; t != null && t != typeof(MonoBehaviour) && method == null; t = t.BaseType)
                     method = t.GetMethod(name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly,
                         null, parameters, null);
-                cache[(type, name)] = method;
+                cache[key] = method;
                 return method;
             }
         }
