@@ -35,7 +35,7 @@ public class AnswerItem : MonoBehaviour
     /// <summary>
     /// Starts at -1 so the first Update after a profile is set always redraws.
     /// </summary>
-    private int CurrentProfileVerion = -1;
+    private int CurrentProfileVersion = -1;
 
     public void Initialize(Transform anchor, Action<AnswerItem> onClickCallback = null)
     {
@@ -49,7 +49,7 @@ public class AnswerItem : MonoBehaviour
         {
             // Redraws when the cached profile's version changes, so a picture that loads late
             // still appears.
-            if(CurrentProfileVerion != Profile.Version)
+            if(CurrentProfileVersion != Profile.Version)
             {
                 UpdateProfileUI();
             }
@@ -128,7 +128,7 @@ public class AnswerItem : MonoBehaviour
     {
         if(Profile != null)
         { 
-            CurrentProfileVerion = Profile.Version; 
+            CurrentProfileVersion = Profile.Version; 
         }
         if (PlayerImage)
         {

@@ -14,7 +14,7 @@ public class App : MfApp
 
     /// <summary>
     /// True once after the static-data download found too little free space: the login screen
-    /// then fails with DiskAdditonalSpaceRequired (bytes), and its retry downloads again.
+    /// then fails with DiskAdditionalSpaceRequired (bytes), and its retry downloads again.
     /// </summary>
     public static bool IsOutOfSpace
     {
@@ -26,7 +26,7 @@ public class App : MfApp
         }
     }
 
-    public static long DiskAdditonalSpaceRequired { get; private set; }
+    public static long DiskAdditionalSpaceRequired { get; private set; }
 
     public PsychSetManager SetManager { get; private set; }
 
@@ -51,7 +51,7 @@ public class App : MfApp
     public static void OutOfSpace(long size)
     {
         OutOfSpaceReported = true;
-        DiskAdditonalSpaceRequired = size;
+        DiskAdditionalSpaceRequired = size;
     }
 
     private void Awake()

@@ -57,10 +57,10 @@ public class GameResultsSet : Set
         ResetCoinDisplay();
         ShowResults();
 
-        // The bonus is collected only once per game, and RecievedCoins runs when it arrives to
+        // The bonus is collected only once per game, and ReceivedCoins runs when it arrives to
         // update the totals.
         if(Player.GameInstance != null && !Player.GameInstance.HasCollectedEndGameCoins() && GameData.GamePropertyData.EnableRestartDeck)
-            Player.GameInstance.CollectEndGameCoins(RecievedCoins);
+            Player.GameInstance.CollectEndGameCoins(ReceivedCoins);
     }
 
     public void ResetCoinDisplay()
@@ -71,12 +71,12 @@ public class GameResultsSet : Set
         // The balance before the bonus is kept so the sum shown after collection is that balance
         // plus the award, e.g. 120 + 30 shows 150.
         PreviousCoinAmount = Player.PlayerPrivateInstance.Coins;
-        var prevCointAmountString = PreviousCoinAmount.ToString();
-        CoinCountText.text = prevCointAmountString;
-        CoinCountSumText.text = prevCointAmountString;
+        var prevCoinAmountString = PreviousCoinAmount.ToString();
+        CoinCountText.text = prevCoinAmountString;
+        CoinCountSumText.text = prevCoinAmountString;
     }
 
-    public void RecievedCoins(long amount)
+    public void ReceivedCoins(long amount)
     {
         CoinsRecieved.text = "+{0}".Fmt(amount);
         CoinCountSumText.text = (PreviousCoinAmount+amount).ToString();

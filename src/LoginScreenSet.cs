@@ -300,7 +300,7 @@ public class LoginScreenSet : Set
         // any step, including one waiting on a callback.
         if (CurrentStep != DataStep.Failed && App.IsOutOfSpace)
         {
-            FailAndShowPopup(Loc.Get("login_ui__insufficient_space", App.DiskAdditonalSpaceRequired), InitLoginProcess);
+            FailAndShowPopup(Loc.Get("login_ui__insufficient_space", App.DiskAdditionalSpaceRequired), InitLoginProcess);
         }
 
         switch (CurrentStep)

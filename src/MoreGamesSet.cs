@@ -16,7 +16,7 @@ public class MoreGamesSet : Set
 
     public Transform GameItemsAnchor;
 
-    private List<PreviewGameItem> PrevieGameItemsCache = new List<PreviewGameItem>();
+    private List<PreviewGameItem> PreviewGameItemsCache = new List<PreviewGameItem>();
 
     #endregion Members
 
@@ -29,12 +29,12 @@ public class MoreGamesSet : Set
         int index = 0;
         for (; index < GameData.MoreGamesData.GamesList.Count; index++)
         {
-            var item = PrevieGameItemsCache.GetOrDefault(index);
+            var item = PreviewGameItemsCache.GetOrDefault(index);
             if (!item)
             {
                 item = ResourceCache.Inst.Create(UnixyPath.Combine("UI", "PreviewGameItem")).GetComponent<PreviewGameItem>();
                 item.transform.SetParent(GameItemsAnchor, false);
-                PrevieGameItemsCache.Add(item);
+                PreviewGameItemsCache.Add(item);
             }
 
             item.SetPreviewGame(GameData.MoreGamesData.GamesList[index]);
@@ -43,9 +43,9 @@ public class MoreGamesSet : Set
 
         // Continues from the first index past the list, hiding cached views left over from a
         // longer earlier list.
-        for (; index < PrevieGameItemsCache.Count; index++)
+        for (; index < PreviewGameItemsCache.Count; index++)
         {
-            PrevieGameItemsCache[index].gameObject.SetActive(false);
+            PreviewGameItemsCache[index].gameObject.SetActive(false);
         }
     }
 

@@ -91,7 +91,7 @@ public class NewGameInviteSet : Set
         if (Player.GameInstance != null && HasCollectedEndGameCoin)
         {
             // Joining happens after the collect animation ends, or right away if collection fails.
-            Player.GameInstance.CollectEndGameCoins(coinsCollected => OnRecievedEndGameCoins(coinsCollected, JoinNextGame), () =>
+            Player.GameInstance.CollectEndGameCoins(coinsCollected => OnReceivedEndGameCoins(coinsCollected, JoinNextGame), () =>
             {
                 JoinNextGame();
             });
@@ -110,7 +110,7 @@ public class NewGameInviteSet : Set
         OnBackClicked();
     }
 
-    private void OnRecievedEndGameCoins(long coinAmount, System.Action onAnimationEnd)
+    private void OnReceivedEndGameCoins(long coinAmount, System.Action onAnimationEnd)
     {
         CoinsOnCollectAnim.Animate(onAnimationEnd);
         // Displays the balance captured at Initialize plus the collected amount, for example 120

@@ -85,9 +85,9 @@ public class NextGameInstance : FirebaseClassObject {
 			return;
 		}
 
-		string nextGameid = Player.GameInstance.NextGameId;
+		string nextGameId = Player.GameInstance.NextGameId;
 		// The listener is attached before the refresh.
-		Player.NextGameInstance = CreateRootObject<NextGameInstance>(GetPathFromNextGameId( nextGameid ), nextGameid );
+		Player.NextGameInstance = CreateRootObject<NextGameInstance>(GetPathFromNextGameId( nextGameId ), nextGameId );
 		Player.NextGameInstance.AddListener();
 		Player.NextGameInstance.TryRefreshDataFromServer("Refresh_Next_Game_data");
 	}

@@ -33,11 +33,11 @@ public class PhotoOptionsPopup : Popup
 	/// <param name="onPhotoUpload">Called BEFORE the popup is closed, because we want the PROFILE popup to pop back into view.
 	/// Otherwise we get a weird stack. Because the CHOOSE POPUP would pop back on close while the PROFILE popup would be below it still.
 	/// This would restore the wrong context.</param>
-	public void Initialize(System.Action<string> onPhotoUpload, System.Action onUploadFailure = null, bool cropToSqaure = false, float maxPhotoSize = 512.0f)
+	public void Initialize(System.Action<string> onPhotoUpload, System.Action onUploadFailure = null, bool cropToSquare = false, float maxPhotoSize = 512.0f)
 	{
 		this.OnPhotoUpload = onPhotoUpload;
 		this.OnUploadFailure = onUploadFailure;
-		this.CropToSquare = cropToSqaure;
+		this.CropToSquare = cropToSquare;
 		this.MaxPhotoSize = new Vector2(maxPhotoSize, maxPhotoSize);
 
 		MfAmazon.Initialize();

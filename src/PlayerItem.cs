@@ -31,7 +31,7 @@ public class PlayerItem : MonoBehaviour
 
     private Action<PlayerProfileInstance> OnClickedAction;
 
-    private int CurrentProfileVerion = -1;
+    private int CurrentProfileVersion = -1;
 
     private Color ReadyColor = new Color(0.243f, 0.486f, 0.761f);
     private Color UnreadyColor = new Color(0.6f, 0.6f, 0.6f);
@@ -101,7 +101,7 @@ public class PlayerItem : MonoBehaviour
     public void Update()
     {
         // Profile must be set through SetPlayer before the first Update.
-        if(CurrentProfileVerion != Profile.Version)
+        if(CurrentProfileVersion != Profile.Version)
         {
             UpdateProfileUI();            
         }
@@ -109,7 +109,7 @@ public class PlayerItem : MonoBehaviour
 
     private void UpdateProfileUI()
     {
-        CurrentProfileVerion = Profile.Version;
+        CurrentProfileVersion = Profile.Version;
 
         Image.SetSprite(Profile.GetProfilePictureSprite());
         NameText.text = Profile.Name;

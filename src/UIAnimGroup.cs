@@ -31,7 +31,7 @@ public class UIAnimGroup : MonoBehaviour {
 	[NonSerialized]
 	public bool IsCompleted;
 	private int NextAnimIndex = -1;
-	private int[] QueuedAnimIndeces;
+	private int[] QueuedAnimIndices;
 	private float AnimTime;
 	private LoadingPopup BlockInputPopup;
 	private Action<UIAnim> OnUIAnimPlayed;
@@ -86,24 +86,24 @@ public class UIAnimGroup : MonoBehaviour {
 		OnUIAnimPlayed = onUIAnimPlayed;
 		// Zero means every anim from startIndex onward. For Random a given count must not exceed
 		// them, or indexing the shuffled list fails.
-		QueuedAnimIndeces = new int[numberToAnimate == 0 ? UIAnims.Length - startIndex : numberToAnimate];
+		QueuedAnimIndices = new int[numberToAnimate == 0 ? UIAnims.Length - startIndex : numberToAnimate];
 		AnimStyle = animStyle;
 		AnimTime = 0;
 		if (animStyle == AnimType.Random) {
-			var indeces = new List<int>();
+			var indices = new List<int>();
 			for (var i = startIndex; i < UIAnims.Length; i++) {
 				// Inserting each index at a random position builds a random ordering of startIndex
 				// onward.
-				indeces.Insert(UnityEngine.Random.Range(0, indeces.Count + 1), i);
+				indices.Insert(UnityEngine.Random.Range(0, indices.Count + 1), i);
 			}
-			for (var i = 0; i < QueuedAnimIndeces.Length; i++) {
-				QueuedAnimIndeces[i] = indeces[i];
+			for (var i = 0; i < QueuedAnimIndices.Length; i++) {
+				QueuedAnimIndices[i] = indices[i];
 			}
 		}
 		else {
-			for (var i = 0; i < QueuedAnimIndeces.Length; i++) {
+			for (var i = 0; i < QueuedAnimIndices.Length; i++) {
 				// Sequential indices past the end repeat the last anim rather than overflow.
-				QueuedAnimIndeces[i] = Mathf.Clamp(startIndex + i, 0, UIAnims.Length - 1);
+				QueuedAnimIndices[i] = Mathf.Clamp(startIndex + i, 0, UIAnims.Length - 1);
 			}
 		}
 		NextAnimIndex = 0;
@@ -125,7 +125,7 @@ public class UIAnimGroup : MonoBehaviour {
 		// −1 means idle.
 		if (NextAnimIndex < 0) return;
 
-		if (NextAnimIndex < QueuedAnimIndeces.Length) {
+		if (NextAnimIndex < QueuedAnimIndices.Length) {
 			// With WaitToFinishEach, delay timing only starts after the current anim finishes.
 			if (GetCurrentUIAnim().IsPlaying && WaitStyle == WaitType.WaitToFinishEach) return;
 			AnimTime += Time.deltaTime;
@@ -166,15 +166,15 @@ public class UIAnimGroup : MonoBehaviour {
 	UIAnim GetCurrentUIAnim() {
 		int queuedAnimIndex = 0;
 		// Out-of-range queue positions fall back to anim 0 after asserting.
-		if (QueuedAnimIndeces.IsValidIndex(NextAnimIndex)) {
-			queuedAnimIndex = QueuedAnimIndeces[NextAnimIndex];
+		if (QueuedAnimIndices.IsValidIndex(NextAnimIndex)) {
+			queuedAnimIndex = QueuedAnimIndices[NextAnimIndex];
 		}
 		else {
-			Assert.Never(Core.Logging.LC.J_UI, "Invalid NextAnimIndex: {0} in object: {1}. QueuedAnimIndeces.Length: {2}", NextAnimIndex, name, QueuedAnimIndeces.Length);
+			Assert.Never(Core.Logging.LC.J_UI, "Invalid NextAnimIndex: {0} in object: {1}. QueuedAnimIndices.Length: {2}", NextAnimIndex, name, QueuedAnimIndices.Length);
 		}
 
 		var ret = UIAnims.GetOrDefault(queuedAnimIndex);
-		Assert.IsNotNull(ret, Core.Logging.LC.J_UI, "Invalid queuedAnimIndex: {0} in object: {1}. QueuedAnimIndeces.Length: {2}, UIAnims.Length: {3}", NextAnimIndex, name, QueuedAnimIndeces.Length, UIAnims.Length);
+		Assert.IsNotNull(ret, Core.Logging.LC.J_UI, "Invalid queuedAnimIndex: {0} in object: {1}. QueuedAnimIndices.Length: {2}, UIAnims.Length: {3}", NextAnimIndex, name, QueuedAnimIndices.Length, UIAnims.Length);
 
 		return ret;
 	}

@@ -4,7 +4,7 @@ namespace Core.Ads
 {
     /// <summary>
     /// Keeps one MoPub interstitial cached between screens. Nothing is requested or shown while
-    /// MoPubPlugin.DisplayAdds is false.
+    /// MoPubPlugin.DisplayAds is false.
     /// </summary>
     public class AdManager
     {
@@ -31,7 +31,7 @@ namespace Core.Ads
                 return;
 
             DropInterstitial();
-            if (MoPubPlugin.DisplayAdds)
+            if (MoPubPlugin.DisplayAds)
                 Interstitial = new MoPubPlugin.Interstitial(global::Game.Settings.Credentials.MoPubInterstitial, null);
         }
 
@@ -40,7 +40,7 @@ namespace Core.Ads
         /// </summary>
         public bool ShowInterstitialAd()
         {
-            if (Interstitial == null || !Interstitial.IsReady || Interstitial.IsShown || !MoPubPlugin.DisplayAdds)
+            if (Interstitial == null || !Interstitial.IsReady || Interstitial.IsShown || !MoPubPlugin.DisplayAds)
                 return false;
 
             Interstitial.Show();

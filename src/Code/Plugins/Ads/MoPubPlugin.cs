@@ -16,7 +16,7 @@ namespace Code.Plugins.Ads
 	/// </summary>
 	public class MoPubPlugin
 	{
-		public static bool DisplayAdds
+		public static bool DisplayAds
 		{
 			get { return (!Player.PlayerPrivateInstance.RemoveAds || !GDPRManager.ConsentedCrossPromotions); }
 		}
@@ -50,7 +50,7 @@ namespace Code.Plugins.Ads
 			/// </summary>
 			public Banner(string key)
 			{
-				if (!MoPubPlugin.DisplayAdds)
+				if (!MoPubPlugin.DisplayAds)
 					return;
 
 				Initialize();
@@ -71,7 +71,7 @@ namespace Code.Plugins.Ads
 				if (String.IsNullOrEmpty(Key))
 					return;
 
-				MoPub.showBanner(Key, view && MoPubPlugin.DisplayAdds);
+				MoPub.showBanner(Key, view && MoPubPlugin.DisplayAds);
 			}
 		}
 
@@ -82,7 +82,7 @@ namespace Code.Plugins.Ads
 			private Action<bool> OnWatched;
 
 			/// <summary>
-			/// Runs once, before the first RewardVideo is used, and does not check DisplayAdds.
+			/// Runs once, before the first RewardVideo is used, and does not check DisplayAds.
 			/// </summary>
 			static RewardVideo()
 			{
@@ -238,7 +238,7 @@ namespace Code.Plugins.Ads
 			public Interstitial(string key, Action<bool> onIsReady)
 			{
 				IsReady = false;
-				if (!MoPubPlugin.DisplayAdds)
+				if (!MoPubPlugin.DisplayAds)
 					return;
 
 				OnIsReady = onIsReady;
