@@ -246,9 +246,9 @@ public class DeckFanGroup : MonoBehaviour
         float middle = range / 2;
         // Spreads the decks evenly over the range. With the defaults, range is 90, middle is 45,
         // and 3 decks get lerp values 39/90, 45/90 and 51/90, which are 6°, 0° and -6°.
-        float dice = index / ((float)Mathf.Max(count - 1, 1));
+        float fraction = index / ((float)Mathf.Max(count - 1, 1));
 
-        return GetFanRotation(Mathf.Lerp(middle - FanConfig.x, middle + FanConfig.x, dice) / range);
+        return GetFanRotation(Mathf.Lerp(middle - FanConfig.x, middle + FanConfig.x, fraction) / range);
     }
 
     private float GetFanRotation(float lerp)

@@ -68,16 +68,16 @@ public class DeckPopup : Popup
 		ScreenSpaceTransform.SetSizeWithCurrentAnchors(RectTransform.Axis.Horizontal, ScreenSpaceTransform.rect.height * Screen.width / Screen.height);
 
 		// Convert source of the deck in world space to screen space
-		Vector3 screenToWorld = Manager.Camera.WorldToScreenPoint(source.position);
+		Vector3 sourcePosition = Manager.Camera.WorldToScreenPoint(source.position);
 
 		// Convert screen space to deck popup canvas space
-		screenToWorld = new Vector3(ScreenSpaceTransform.rect.width * (screenToWorld.x / Screen.width), ScreenSpaceTransform.rect.height * (screenToWorld.y / Screen.height), 0.0f);
+		sourcePosition = new Vector3(ScreenSpaceTransform.rect.width * (sourcePosition.x / Screen.width), ScreenSpaceTransform.rect.height * (sourcePosition.y / Screen.height), 0.0f);
 
 		// Set inspector settings (start position and end position)
 		for (int i = 0; i < anim.Item.Length; i++)
 			if (anim.Item[i].AnimGameObject == SourceAnimTransform.gameObject)
 			{
-				anim.Item[i].AnimStartPosition = screenToWorld;
+				anim.Item[i].AnimStartPosition = sourcePosition;
 				anim.Item[i].AnimEndPosition = new Vector3(ScreenSpaceTransform.rect.width * .5f, anim.Item[i].AnimEndPosition.y, 0.0f);
 			}
 	}

@@ -223,9 +223,9 @@ public static class FacebookInterface
     {
         var picture = (Dictionary<string, object>)(((Dictionary<string, object>)pictureObj)["data"]);
 
-        object urlH;
-        if (picture.TryGetValue("url", out urlH))
-            return (string)urlH;
+        object url;
+        if (picture.TryGetValue("url", out url))
+            return (string)url;
         // A response without a url yields null.
         return null;
     }

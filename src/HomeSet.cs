@@ -482,10 +482,10 @@ public class HomeSet : Set
     public void OnDeckOpenByName(string deckName)
     {
         // Does nothing when no button carries that deck name.
-        DeckButton home = GetDeckButtonByDeckName(deckName);
-        if (home != null)
+        DeckButton deckButton = GetDeckButtonByDeckName(deckName);
+        if (deckButton != null)
         {
-            OnDeckClicked(home);
+            OnDeckClicked(deckButton);
         }
     }
 

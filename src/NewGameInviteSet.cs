@@ -25,7 +25,7 @@ public class NewGameInviteSet : Set
     /// </summary>
     private string HostName = string.Empty;
     private VersionTrackerMonitor PrivateProfileMonitor;
-    private bool HasCollectedEndGameCoin;
+    private bool HasUncollectedEndGameCoins;
     private long CoinAmount;
 
     #endregion Members
@@ -43,13 +43,13 @@ public class NewGameInviteSet : Set
 
         // The flag is true when coins are still uncollected. It also controls whether the coin
         // display is shown at all.
-        HasCollectedEndGameCoin = (Player.GameInstance != null && !Player.GameInstance.HasCollectedCoins);
+        HasUncollectedEndGameCoins = (Player.GameInstance != null && !Player.GameInstance.HasCollectedCoins);
         if (Player.PlayerPrivateInstance != null)
         {
             CoinAmount = Player.PlayerPrivateInstance.Coins;
         }
 
-        CoinsGO.SetActive(HasCollectedEndGameCoin);
+        CoinsGO.SetActive(HasUncollectedEndGameCoins);
 
         RefreshUI();
     }
@@ -88,7 +88,7 @@ public class NewGameInviteSet : Set
         if (CoinsOnCollectAnim.IsPlaying)
             return;
 
-        if (Player.GameInstance != null && HasCollectedEndGameCoin)
+        if (Player.GameInstance != null && HasUncollectedEndGameCoins)
         {
             // Joining happens after the collect animation ends, or right away if collection fails.
             Player.GameInstance.CollectEndGameCoins(coinsCollected => OnReceivedEndGameCoins(coinsCollected, JoinNextGame), () =>

@@ -95,11 +95,11 @@ public class OpenDeck : PopupContent
 		}
 		// The toggle needs an owned Ellen deck and a running game, while the banner shows for any
 		// Ellen deck.
-		bool turnOnEllenBanner = Deck.IsUnlocked && Deck.AskNorsavan && !IsNewGame;
-		EllenButton.gameObject.SetActive( turnOnEllenBanner);
+		bool showEllenToggle = Deck.IsUnlocked && Deck.AskNorsavan && !IsNewGame;
+		EllenButton.gameObject.SetActive( showEllenToggle);
 		EllenBanner.SetActive(Deck.AskNorsavan);
 
-		if (turnOnEllenBanner)
+		if (showEllenToggle)
 			EllenText.text = Loc.Get("host_game_ui__add_norsavan");
         else
             EllenText.text = Loc.Get("popup_ui__play_with_ellen");
@@ -202,9 +202,9 @@ public class OpenDeck : PopupContent
 		// Change game
 		else
 		{
-			bool displayWarning = Player.GameInstance.AskNorsavanOnForNextRound;
+			bool isEllenOn = Player.GameInstance.AskNorsavanOnForNextRound;
 			// A warning is shown only when Ellen is on now and would be off after the change.
-			bool changingToDeckWithNoEllen = displayWarning && !IsRequestingEllen;  //During host, AskEllenForNextRound will always reflect what Ellen state will be.
+			bool changingToDeckWithNoEllen = isEllenOn && !IsRequestingEllen;  //During host, AskNorsavanOnForNextRound will always reflect what Ellen state will be.
 
 			if (changingToDeckWithNoEllen)
 			{

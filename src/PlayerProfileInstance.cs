@@ -199,8 +199,8 @@ public class PlayerProfileInstance : FirebaseClassObject
    }
    public static string GetRandomNorsavanPsychFace()
    {
-      var probs = new[] { "NorsavanFace2", "NorsavanFace5", "NorsavanFace6" };
-      return probs[UnityEngine.Random.Range(0, probs.Length)];
+      var faces = new[] { "NorsavanFace2", "NorsavanFace5", "NorsavanFace6" };
+      return faces[UnityEngine.Random.Range(0, faces.Length)];
    }
 
    /// <summary>

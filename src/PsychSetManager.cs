@@ -160,9 +160,9 @@ public class PsychSetManager : SetManager
         // Get our popup stack in the right order so we get proper sortingOrders
         foreach(Popup popup in popUpStack)
         {
-            for(int mainCanvas = 0;mainCanvas < popup.MainCanvases.Count;mainCanvas++)
+            for(int iCanvas = 0;iCanvas < popup.MainCanvases.Count;iCanvas++)
             {
-                ConfigureOverlayCanvas(popup.MainCanvases[mainCanvas]);
+                ConfigureOverlayCanvas(popup.MainCanvases[iCanvas]);
             }
         }
 

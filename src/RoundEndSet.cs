@@ -56,8 +56,8 @@ public class RoundEndSet : Set
             // yet in the cache does not block it.
             foreach (var waiting in WaitForPlayerVersion)
             {
-                var instTest = PlayerProfileCache.Inst.GetPlayerProfile(waiting.Key);
-                if (instTest != null && instTest.HasTempData == true)
+                var profile = PlayerProfileCache.Inst.GetPlayerProfile(waiting.Key);
+                if (profile != null && profile.HasTempData == true)
                 {
                     ready = false;
                     break;

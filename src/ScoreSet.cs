@@ -303,7 +303,7 @@ public class ScoreSet : Set
         {
             // This counts how many players picked each option, keyed by answer type and key. For
             // example, three picks of the same lie give that option a count of 3.
-            Dictionary<AnswerTypes, string, int> order = new Dictionary<AnswerTypes, string, int>();
+            Dictionary<AnswerTypes, string, int> pickCounts = new Dictionary<AnswerTypes, string, int>();
 
             foreach (var pair in Player.GameInstance.GameRound.PlayerSelectedOptionsList)
             {
@@ -311,7 +311,7 @@ public class ScoreSet : Set
 
                 var key = new Tuple<AnswerTypes, string>(option.AnswerType, option.AnswerKey);
 
-                order[key] = order.GetOrDefault(key, 0) + 1;
+                pickCounts[key] = pickCounts.GetOrDefault(key, 0) + 1;
             }
 
             var allOptions = Player.GameInstance.GameRound.GetAllSelectableOptions();
@@ -335,7 +335,7 @@ public class ScoreSet : Set
                 }
 
                 item.SetAnswer(option);
-                item.SetCount(order.GetOrDefault(option.AnswerType, option.AnswerKey));
+                item.SetCount(pickCounts.GetOrDefault(option.AnswerType, option.AnswerKey));
                 item.TryShowPlayerIcon();
                 item.SetCorrect(option.AnswerType == AnswerTypes.CorrectAnswer);
                 item.gameObject.SetActive(true);

@@ -281,9 +281,9 @@ namespace Code.Game.Networking
                         var gameKey = dictReturned["GameKey"].ToString();
                         // A root object is built at the path derived from the returned GameKey. It
                         // is then filled with the whole response as a complete update.
-                        var gameObject = CoreFirebaseObject.CreateRootObject<GameInstance>(GameInstance.GetPathFromGameKey(gameKey), gameKey);
-                        gameObject.UpdateLocalData(parsedResponse, CoreFirebaseObject.UpdateTypes.Complete, true);
-                        onSuccess.SafeInvoke(gameObject);
+                        var gameInstance = CoreFirebaseObject.CreateRootObject<GameInstance>(GameInstance.GetPathFromGameKey(gameKey), gameKey);
+                        gameInstance.UpdateLocalData(parsedResponse, CoreFirebaseObject.UpdateTypes.Complete, true);
+                        onSuccess.SafeInvoke(gameInstance);
                     }
                     else
                     {
@@ -316,9 +316,9 @@ namespace Code.Game.Networking
                     {
                         var dictReturned = (Dictionary<string, Object>)parsedResponse;
                         var gameKey = dictReturned["GameKey"].ToString();
-                        var gameObject = CoreFirebaseObject.CreateRootObject<GameInstance>(GameInstance.GetPathFromGameKey(gameKey), gameKey);
-                        gameObject.UpdateLocalData(parsedResponse, CoreFirebaseObject.UpdateTypes.Complete, true);
-                        onSuccess.SafeInvoke(gameObject);
+                        var gameInstance = CoreFirebaseObject.CreateRootObject<GameInstance>(GameInstance.GetPathFromGameKey(gameKey), gameKey);
+                        gameInstance.UpdateLocalData(parsedResponse, CoreFirebaseObject.UpdateTypes.Complete, true);
+                        onSuccess.SafeInvoke(gameInstance);
                     }
                     else
                     {

@@ -19,9 +19,9 @@ namespace Code.Game.StaticData
 
          AllDecks.Clear();
 
-         foreach (DecksSD decksDel in global::Game.DB.Schema.DecksSD.Table(dbConn))
+         foreach (DecksSD deckRow in global::Game.DB.Schema.DecksSD.Table(dbConn))
          {
-            AllDecks.Add(new DeckTemplate(decksDel));
+            AllDecks.Add(new DeckTemplate(deckRow));
          }
       }
 
