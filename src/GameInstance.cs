@@ -150,7 +150,7 @@ public class GameInstance : FirebaseClassObject
     }
       
     public bool HasCollectedEndGameCoins() {
-        return this.PlayersCollectedEndGameCoins.ContainsKey((Player.PlayerID).ToString());
+        return this.PlayersCollectedEndGameCoins.ContainsKey(Player.PlayerID);
     }
 
     public PlayerGameStates GetOtherPlayerState(string playerId) {
@@ -413,7 +413,7 @@ public class GameInstance : FirebaseClassObject
     /// </summary>
     void SetPlayerState(string nameForLogging, string playerId, PlayerGameStates newState, bool updateLocalDataImmediately, Action onSuccess = null, Action<NetworkError> onError = null) {
         var dummyInstance = CreateDummyObject<FirebaseSingleValueDictionary<string>>();
-        dummyInstance.AddDummyValue(playerId, PlayerGameStatesMap[newState] as string);
+        dummyInstance.AddDummyValue(playerId, PlayerGameStatesMap[newState]);
         var bip = LoadingPopup.Create();
         RESTWrapper.Patch(nameForLogging, PlayersFirebase, dummyInstance, updateLocalDataImmediately,
                           () => {

@@ -101,7 +101,6 @@ public class GameResultsSet : Set
 
             // Sorted highest first; Reverse after OrderBy also reverses the order of tied scores.
             var sortedPlayers = topPlayers
-                .Select(kvp=>kvp)
                 .OrderBy(kvp=>kvp.Value)
                 .Reverse()
                 .ToList();
@@ -290,7 +289,7 @@ public class GameResultsSet : Set
                 {
                     CloseSet();
                     App.Inst.SetManager.OpenSet<HostGameSet>();
-                    App.Inst.SetManager.OpenSet<ChangeDeckSet>(@set=>@set.Setup(ChangeDeckSet.UIState.NewGame));
+                    App.Inst.SetManager.OpenSet<ChangeDeckSet>(set=>set.Setup(ChangeDeckSet.UIState.NewGame));
                 }
             });
     }

@@ -275,9 +275,9 @@ public class LoginScreenSet : Set
 
         if (!LoginFailedPopup)
         {
-            LoginFailedPopup = Manager.OpenImmediate<WarningPopup>(@set =>
+            LoginFailedPopup = Manager.OpenImmediate<WarningPopup>(set =>
             {
-                @set.Ok(bodyText, () =>
+                set.Ok(bodyText, () =>
                 {
                     onOkCallback.SafeInvoke();
                     LoginFailedPopup = null;
@@ -530,17 +530,17 @@ public class LoginScreenSet : Set
                 {
                     return () => Manager.OpenSet<HostGameSet>(null);
                 }
-                return () => Manager.OpenSet<JoinGameSet>(@set => @set.ResetInputField());
+                return () => Manager.OpenSet<JoinGameSet>(set => set.ResetInputField());
 
             case GameStates.RoundInProgress:
                 switch (playerState)
                 {
                     case PlayerGameStates.Active:
-                        return () => Manager.OpenSet<QuestionAnswerSet>(@set => @set.ClearOldAnswers());
+                        return () => Manager.OpenSet<QuestionAnswerSet>(set => set.ClearOldAnswers());
                     // A pending player joined mid-round and is sent to the join screen instead of
                     // answering.
                     case PlayerGameStates.Pending:
-                        return () => Manager.OpenSet<JoinGameSet>(@set => @set.ResetInputField());
+                        return () => Manager.OpenSet<JoinGameSet>(set => set.ResetInputField());
                     default:
                         Assert.Never(LC.Game, "Unknown PlayerGameStates when trying to recover game. PlayerGameStates: {0}", playerState);
                         return null;
@@ -550,9 +550,9 @@ public class LoginScreenSet : Set
                 switch (playerState)
                 {
                     case PlayerGameStates.Active:
-                        return () => Manager.OpenSet<ScoreSet>(@set => @set.ShowAnswerTimes());
+                        return () => Manager.OpenSet<ScoreSet>(set => set.ShowAnswerTimes());
                     case PlayerGameStates.Pending:
-                        return () => Manager.OpenSet<JoinGameSet>(@set => @set.ResetInputField());
+                        return () => Manager.OpenSet<JoinGameSet>(set => set.ResetInputField());
                     default:
                         Assert.Never(LC.Game, "Unknown PlayerGameStates when trying to recover game. PlayerGameStates: {0}", playerState);
                         return null;

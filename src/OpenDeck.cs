@@ -78,7 +78,7 @@ public class OpenDeck : PopupContent
 		IsNewGame = Player.GameInstance == null;
 		// With no current game, or a deck without Ellen, the request starts off; otherwise it
 		// keeps the game's current setting.
-		IsRequestingEllen = (IsNewGame || !Deck.AskNorsavan) ? false : Player.GameInstance.AskNorsavanOnForNextRound;
+		IsRequestingEllen = !IsNewGame && Deck.AskNorsavan && Player.GameInstance.AskNorsavanOnForNextRound;
 
 		if (!DeckButton)
 		{
@@ -126,7 +126,7 @@ public class OpenDeck : PopupContent
 		if (title.Length > 18) TitleText.fontSize = 110;
 
 		// Text
-		TitleText.text = Deck.GetLocalizedName();
+		TitleText.text = title;
 		BodyText.text = Deck.GetLocalizedDescription();
 
 		RefreshDeckState();
@@ -213,22 +213,22 @@ public class OpenDeck : PopupContent
 				if(Player.GameInstance.GetPlayerByState(PlayerGameStates.Active).Count < GameData.GamePropertyData.MinPlayersPerGame)
 				{
 
-					Popup.Manager.OpenSet<WarningPopup>(@set =>
+					Popup.Manager.OpenSet<WarningPopup>(set =>
 					{
 						string warning = Loc.Get("popup_ui__deck_change_small_game_warning");
 
-						@set.Ok(
+						set.Ok(
 							warning
 						);
 					});
 				}
 				else
 				{
-					Popup.Manager.OpenSet<WarningPopup>(@set =>
+					Popup.Manager.OpenSet<WarningPopup>(set =>
 					{
 						string warning = Loc.Get("popup_ui__deck_change_no_ellen_deck_warning");
 
-						@set.Confirm(
+						set.Confirm(
 							warning,
 							() => ChangeDeck(deckName)
 						);
@@ -299,11 +299,11 @@ public class OpenDeck : PopupContent
 
 		if (showWarning)
 		{
-			Popup.Manager.OpenSet<WarningPopup>(@set =>
+			Popup.Manager.OpenSet<WarningPopup>(set =>
 			{
 				string warning = Loc.Get("popup_ui__deck_change_small_game_warning");
 
-				@set.Ok(
+				set.Ok(
 					warning
 				);
 			});
@@ -312,7 +312,7 @@ public class OpenDeck : PopupContent
 		else
 		{
 			// Decks without Ellen can never request her, whatever the toggle says.
-			IsRequestingEllen = Deck.AskNorsavan ? isOn : false;
+			IsRequestingEllen = Deck.AskNorsavan && isOn;
 		}
 		
 		EllenButton.SetState(IsRequestingEllen);

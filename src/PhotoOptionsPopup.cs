@@ -255,7 +255,7 @@ public class PhotoOptionsPopup : Popup
 			size.y = texture.height;
 		}
 
-		float scale = Mathf.Min(MaxPhotoSize.x / (float)size.x, MaxPhotoSize.y / (float)size.y);
+		float scale = Mathf.Min(MaxPhotoSize.x / size.x, MaxPhotoSize.y / size.y);
 
 		// If we are trying to scale the image to a higher resolution this is a no-op
 		if(scale >= 1.0f)
@@ -272,7 +272,7 @@ public class PhotoOptionsPopup : Popup
 
 		// Even with native resizing I have seen textures come out >720p on AT&T 5S
 		// Resize the texture further if we are still over spec
-		TextureScale.Bilinear(texture, (int)((float)texture.width * scale), (int)((float)texture.height * scale));
+		TextureScale.Bilinear(texture, (int)(texture.width * scale), (int)(texture.height * scale));
 
 		byte[] update_raw_data = texture.EncodeToJPG(90);
 
@@ -319,20 +319,18 @@ public class PhotoOptionsPopup : Popup
 
 		using(MfAmazonS3 MfS3 = new MfAmazonS3(amazonClient, GameData.GamePropertyData.S3PhotoBucket))
 		{
-			string localFilePath = photoLocalPath;
-
 			string keyPath = GameData.GamePropertyData.S3PhotoPrefix ?? string.Empty;
 			keyPath += "Live/";
 			keyPath += Player.Profile.PlayerId;
 
-			string ext = Path.GetExtension(localFilePath);
+			string ext = Path.GetExtension(photoLocalPath);
 
 			if(string.IsNullOrEmpty(ext) == false)
 			{
 				keyPath += ext;
 			}
 
-			System.IO.Stream stream = new System.IO.FileStream(localFilePath, System.IO.FileMode.Open, System.IO.FileAccess.Read, System.IO.FileShare.Read);
+			System.IO.Stream stream = new System.IO.FileStream(photoLocalPath, System.IO.FileMode.Open, System.IO.FileAccess.Read, System.IO.FileShare.Read);
 
 			MfS3.UploadFile(stream, keyPath, response =>
 			{

@@ -5,8 +5,6 @@ using MfCommon.Diagnostics;
 using MfUnity.Extensions;
 using MfUnity.UI.Set;
 using UnityEngine;
-using FullScreenMovieControlMode = UnityEngine.FullScreenMovieControlMode;
-using FullScreenMovieScalingMode = UnityEngine.FullScreenMovieScalingMode;
 
 /// <summary>
 /// Plays a queue of full-screen videos in order, switching to the requested orientation around each
@@ -42,7 +40,7 @@ public class PlayVideoSet : Set
     /// <param name="onComplete">callback when video has completed.</param>
     public static void Create(string[] videosPath, ScreenOrientation desiredOrientation, FullScreenMovieControlMode controlMode, Action onComplete = null)
     {
-        App.Inst.SetManager.OpenSet<PlayVideoSet>(@set => { CoroutineRunner.StartCoroutine("play_video_queue", @set.PlayVideoQueue(videosPath, desiredOrientation, controlMode, onComplete)); });
+        App.Inst.SetManager.OpenSet<PlayVideoSet>(set => { CoroutineRunner.StartCoroutine("play_video_queue", set.PlayVideoQueue(videosPath, desiredOrientation, controlMode, onComplete)); });
     }
 
     #region Implementation

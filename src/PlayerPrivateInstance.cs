@@ -97,8 +97,7 @@ public class PlayerPrivateInstance : FirebaseClassObject
         if(resetTime < bonusCollectedTime) {
             resetTime = resetTime.AddDays(1);
         }
-        DateTime time = MfWebServices.SynchedTime();
-        return time > resetTime;
+        return MfWebServices.SynchedTime() > resetTime;
     }
 
     public void CollectNormalLoginBonus()

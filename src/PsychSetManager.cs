@@ -9,9 +9,6 @@ using UnityEngine;
 using UnityEngine.SceneManagement;
 using Core.Logging;
 
-#if UNITY_IOS
-#endif
-
 /// <summary>
 ///
 /// The SetManager singleton.
@@ -23,11 +20,6 @@ using Core.Logging;
 public class PsychSetManager : SetManager
 {
     public const int kInputBlockerSortOrder = 4500;
-
-    public PsychSetManager()
-        : base()
-    {
-    }
 
     /// <summary>
     /// Derived set managers should not use Application.LoadLevel inside this function.
@@ -127,8 +119,7 @@ public class PsychSetManager : SetManager
         {
             MfUnity.UI.Set.Set set = this.SetStack[i];
 
-            bool isPopup = set is Popup;
-            if(isPopup == true)
+            if(set is Popup)
             {
                 var popup = (Popup)set;
 
@@ -146,14 +137,10 @@ public class PsychSetManager : SetManager
             }
 
             // Enumerate and assign each canvas a unique sorting order to give us ample room to wiggle (10 canvases per set)
-            int lastSortOrder = sortOrder;
             foreach(Canvas canvas in this.SetStack[i].MainCanvases)
             {
                 ConfigureCanvas(canvas);
-
-                // Keep track of our last sorting order to ensure we didnt leak...'
-                lastSortOrder = sortOrder++;
-                canvas.sortingOrder = lastSortOrder;
+                canvas.sortingOrder = sortOrder++;
             }
         }
 

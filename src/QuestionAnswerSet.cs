@@ -308,11 +308,11 @@ public class QuestionAnswerSet : Set
 
         // Question
         if (Player.GameInstance.GameRound.DeckTemplate.DeckType == DeckTypes.NamesPlayer) {
-            var @selectedPlayers = Player.GameInstance.GameRound.GetSelectedPlayersForRound();
-            var selected_names = new string[@selectedPlayers.Count];
+            var selectedPlayers = Player.GameInstance.GameRound.GetSelectedPlayersForRound();
+            var selected_names = new string[selectedPlayers.Count];
             int i;
-            for (i = 0; i < @selectedPlayers.Count; ++i) {
-                PlayerProfileInstance player = @selectedPlayers[i];
+            for (i = 0; i < selectedPlayers.Count; ++i) {
+                PlayerProfileInstance player = selectedPlayers[i];
                 selected_names[i] = player.Name;
 
                 Image image = QuestionPlayerImages.GetOrDefault(i, null);

@@ -19,10 +19,6 @@ public class RoundEndSet : Set
 
     public Text KnowYourFriendsText;
 
-    public RoundEndSet()
-    {
-    }
-
 
     /// <summary>
     /// Player ids whose profiles are awaited, mapped to the profile version seen when the wait
@@ -37,7 +33,7 @@ public class RoundEndSet : Set
 
         if (Player.GameInstance == null)
         {
-            GameInstance.ReturnToHomeSet((string)Loc.Get("popup_ui__game_ended"));
+            GameInstance.ReturnToHomeSet(Loc.Get("popup_ui__game_ended"));
             return;
         }
 
@@ -91,7 +87,7 @@ public class RoundEndSet : Set
     {
         if (Player.GameInstance == null)
         {
-            GameInstance.ReturnToHomeSet((string)Loc.Get("popup_ui__game_ended"));
+            GameInstance.ReturnToHomeSet(Loc.Get("popup_ui__game_ended"));
             return;
         }
 
@@ -155,7 +151,7 @@ public class RoundEndSet : Set
                 {
                     var player = PlayerProfileInstance.GetNorsavanProfile();
                     PsychedImage.SetSprite(player.GetPsychFaceSprite());
-                    PsychedText.text = (string)Loc.Get("score_ui__player_psych", player.Name);
+                    PsychedText.text = Loc.Get("score_ui__player_psych", player.Name);
                     WaitForPlayerVersion = null;
                     ShowContent(NorsavanPanel);
                     PsychAudio.Inst.PlayOnce("FogHorn");
@@ -181,11 +177,11 @@ public class RoundEndSet : Set
                 {
                     if (Player.GameInstance.GameRound.DeckTemplate.DeckType == DeckTypes.NamesPlayer)
                     {
-                        KnowYourFriendsText.text = (string)Loc.Get("score_ui__player_truth", player.Name);
+                        KnowYourFriendsText.text = Loc.Get("score_ui__player_truth", player.Name);
                     }
                     else
                     {
-                        PsychedText.text = (string)Loc.Get("score_ui__player_psych", player.Name);
+                        PsychedText.text = Loc.Get("score_ui__player_psych", player.Name);
                     }
 
                     PsychedImage.SetSprite(player.GetPsychFaceSprite());

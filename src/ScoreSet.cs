@@ -599,7 +599,7 @@ public class ScoreSet : Set
 
             item.SetPlayer(pair.Item1);
             item.SetScore(pair.Item2, pair.Item3);
-            item.SetReady(pair.Item1.IsNorsavan ? true : IsPlayerReady(pair.Item1.PlayerId));
+            item.SetReady(pair.Item1.IsNorsavan || IsPlayerReady(pair.Item1.PlayerId));
 
             // After the reveal animation has played, new rows animate on their own. Before that,
             // they are collected for the group animation.

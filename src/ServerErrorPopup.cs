@@ -16,7 +16,7 @@ public class ServerErrorPopup : Popup
         // We are handling it now, consume the error so it doesn't get displayed to the user
         error.Consume();
 
-        App.Inst.SetManager.OpenImmediate<ServerErrorPopup>(@set =>
+        App.Inst.SetManager.OpenImmediate<ServerErrorPopup>(set =>
             {
                 // Assert in case we give birth to an error that doesn't have a flat out body message
                 if(string.IsNullOrEmpty(error.BodyMessage))
@@ -29,7 +29,7 @@ public class ServerErrorPopup : Popup
                     error.BodyMessage = error.NameForLogging + "-" + error.Type; 
                 }
 
-                @set.BodyText.text = (string)error.BodyMessage;
+                set.BodyText.text = error.BodyMessage;
             });
 	}
 

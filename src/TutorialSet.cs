@@ -57,7 +57,7 @@ public class TutorialSet : Set
         // step.
         CloseSet();
 
-        OnCompleteAction?.SafeInvoke();
+        OnCompleteAction.SafeInvoke();
     }
 
     /// <summary>

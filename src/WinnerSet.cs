@@ -141,7 +141,7 @@ public class WinnerSet : Set
                 {
                     if(counter == 0)
                     {
-                        st = st.Append(profile.Name);
+                        st.Append(profile.Name);
                         only = profile;
                     }
                     else if(counter == WaitForPlayerVersion.Count - 1)

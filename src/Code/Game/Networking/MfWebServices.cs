@@ -199,9 +199,7 @@ namespace Code.Game.Networking
         {
             Assert.IsTrue(mServerTimeOffset != 0.0, "Server offset not set!");
 
-            var now = MfApp.Inst.EpochTimeAsDateTime();
-            now = now.AddSeconds(mServerTimeOffset);
-            return now;
+            return MfApp.Inst.EpochTimeAsDateTime().AddSeconds(mServerTimeOffset);
         }
 
         #endregion
@@ -628,8 +626,7 @@ namespace Code.Game.Networking
         {
             try
             {
-                var parsedJsonResponse = JSON.Instance.Parse(json);
-                return parsedJsonResponse == null ? null : parsedJsonResponse;
+                return JSON.Instance.Parse(json);
             }
             catch (System.Exception e)
             {

@@ -19,7 +19,7 @@ namespace Code.Game.StaticData
 
          AllDecks.Clear();
 
-         foreach (DecksSD deckRow in global::Game.DB.Schema.DecksSD.Table(dbConn))
+         foreach (DecksSD deckRow in DecksSD.Table(dbConn))
          {
             AllDecks.Add(new DeckTemplate(deckRow));
          }
