@@ -214,7 +214,7 @@ public class GameRoundInstance : FirebaseClassObject {
 				case AnswerTypes.CorrectAnswer: {
 					// Scores are summed per player, so a player missing from
 					// PlayerSelectedOptionsList gets no entry at all rather than a zero.
-					scores[playerId] = scores.GetOrDefault( playerId, 0L) + 2L;
+					scores[playerId] = scores.GetOrDefault( playerId, 0L) + kPointsCorrectAnswer;
 					break;
 				}
 
@@ -226,10 +226,10 @@ public class GameRoundInstance : FirebaseClassObject {
 							//NamesPlayer cards will go through the second time the list is enumerated, 
 							//because they are the only cards that give more points for the player who picked 
 							//the correct answer.
-							scores[selectedOption.AnswerKey] = scores.GetOrDefault( selectedOption.AnswerKey, 0L) + 1L;
+							scores[selectedOption.AnswerKey] = scores.GetOrDefault( selectedOption.AnswerKey, 0L) + kPointsKnowYourFriends;
 
 						} else {
-							scores[selectedOption.AnswerKey] = scores.GetOrDefault( selectedOption.AnswerKey, 0L) + 1L;
+							scores[selectedOption.AnswerKey] = scores.GetOrDefault( selectedOption.AnswerKey, 0L) + kPointsSuccessfulPsych;
 						}
 					break;
 				}
@@ -276,7 +276,7 @@ public class GameRoundInstance : FirebaseClassObject {
 			});
 
 			for(int i = 0; i < topAnswersPlayerId.Count; i++) {
-				scores[topAnswersPlayerId[i]] = scores.GetOrDefault( topAnswersPlayerId[i], 0L) + 2L;
+				scores[topAnswersPlayerId[i]] = scores.GetOrDefault( topAnswersPlayerId[i], 0L) + kPointsKnowYourFriendsPopularAnswer;
 			}
 		}
 		return (scores);

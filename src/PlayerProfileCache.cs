@@ -25,7 +25,7 @@ public class PlayerProfileCache : VersionTracker
 
 	public PlayerProfileInstance GetPlayerProfile(string playerId)
 	{
-		if(playerId == "norsavanId")
+		if(playerId == PlayerProfileInstance.kEllensId)
         {
             return PlayerProfileInstance.GetNorsavanProfile();
         }
@@ -51,7 +51,7 @@ public class PlayerProfileCache : VersionTracker
             }
             else
             {
-                profile = PlayerProfileInstance.CreateTempAndFetchData(playerId, "[game_instance_player_picture_fake_set]", preloadImages: true);
+                profile = PlayerProfileInstance.CreateTempAndFetchData(playerId, PlayerProfileInstance.kPlayerPictureFakeSet, preloadImages: true);
             }
             
             VersionTrackerMonitor profileMonitor = new VersionTrackerMonitor(profile);

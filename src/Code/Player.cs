@@ -51,7 +51,7 @@ namespace Code {
 					_PlayerPrivateInstance.Dispose();
 					// Replacing either the private data or the game instance also unloads the
 					// picture assets under the shared fake-set key.
-					ResourceCache.Inst.UnloadSetAssets("[game_instance_player_picture_fake_set]", true);
+					ResourceCache.Inst.UnloadSetAssets(PlayerProfileInstance.kPlayerPictureFakeSet, true);
 					_PlayerPrivateInstance = null;
 				}
 
@@ -71,7 +71,7 @@ namespace Code {
 			set {
 				if(_GameInstance != null && _GameInstance != value) {
 					_GameInstance.Dispose();
-					ResourceCache.Inst.UnloadSetAssets("[game_instance_player_picture_fake_set]", true);
+					ResourceCache.Inst.UnloadSetAssets(PlayerProfileInstance.kPlayerPictureFakeSet, true);
 				}
 
 				_GameInstance = value;
