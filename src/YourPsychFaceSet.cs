@@ -8,8 +8,7 @@ using Code;
 public class YourPsychFaceSet : Set
 {
     /// <summary>
-    /// Closes this set only after a picture URL is delivered and saved to the profile. The final
-    /// 512 is passed through as given.
+    /// Closes this set only after a picture URL is delivered and saved to the profile.
     /// </summary>
     public void OnAddYourFaceClicked()
     {
